@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace PosServer.Model
+{
+    /// <summary>
+    /// pCode is lower-case and Newtonsoft.Json writes it under that exact name by default.
+    /// </summary>
+    [DataContract, Serializable]
+    public class BossGetPCodeResponse
+    {
+        /// <summary>
+        /// Pcode
+        /// </summary>
+        public string pCode { get; set; }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+
+namespace PosServer.Model
+{
+    [DataContract, Serializable]
+    public class BossGetPurAnalyzeDataRequest
+    {
+        /// <summary>
+        /// 用户
+        /// </summary>
+        public string Code { get; set; }
+        /// <summary>
+        /// item对应门店
+        /// </summary>
+        public string BranchCode { get; set; }
+
+        /// <summary>
+        /// Unset, this stays DateTime.MinValue and StartTime reads 0001-01-01 00:00:00.
+        /// </summary>
+        DateTime _startTime = DateTime.MinValue;
+        /// <summary>
+        /// No setter: always the text of _startTime, so change StartDate instead.
+        /// </summary>
+        public string StartTime
+        {
+            get
+            {
+                return _startTime.ToString("yyyy-MM-dd HH:mm:ss");
+            }
+        }
+
+        DateTime _endTime = DateTime.MinValue;
+        public string EndTime
+        {
+            get
+            {
+                return _endTime.ToString("yyyy-MM-dd HH:mm:ss");
+            }
+        }
+
+        /// <summary>
+        /// 起始时间
+        /// </summary>
+        public DateTime StartDate
+        {
+            get
+            {
+                return _startTime;
+            }
+            set
+            {
+                DateTime time = value;
+                // Keeps only the day, so 14:30 becomes 00:00:00 of the same day.
+                _startTime = time.Date;
+            }
+        }
+
+        /// <summary>
+        /// 终止时间
+        /// </summary>
+        public DateTime EndDate
+        {
+            get
+            {
+                return _endTime;
+            }
+            set
+            {
+                DateTime time = value;
+                // Moves any time to 23:59:59 of that day so the range covers whole days; fractions
+                // of a second are dropped.
+                _endTime = new DateTime(time.Year, time.Month, time.Day, 23, 59, 59);
+            }
+        }
+
+        /// <summary>
+        ///  页数
+        /// </summary>
+        public int PageIndex { get; set; }
+
+        /// <summary>
+        ///  每页大小
+        /// </summary>
+        public int PageSize { get; set; }
+
+        /// <summary>
+        ///  排序方式
+        /// </summary>
+        public string OrderBy { get; set; }
+
+        /// <summary>
+        /// 操作员ID
+        /// </summary>
+        public string OperatorCode { get; set; }
+    }
+
+}

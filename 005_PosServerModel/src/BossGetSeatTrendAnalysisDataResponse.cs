@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace PosServer.Model
+{
+    /// <summary>
+    /// Four separate lists: text labels in SeriesData0 and three decimal series. Nothing here
+    /// enforces equal lengths, and each list is null until assigned.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class BossGetSeatTrendAnalysisDataResponse
+    {	
+        private	 List<string> _SeriesData0;	
+        private	 List<decimal> _SeriesData1;	
+        private	 List<decimal> _SeriesData2;	
+        private	 List<decimal> _SeriesData3;
+
+
+        public List<string> SeriesData0
+        {
+            get { return _SeriesData0 ; }
+            set { _SeriesData0 = value; }
+        }
+        public List<decimal> SeriesData1
+        {
+            get { return _SeriesData1 ; }
+            set { _SeriesData1 = value; }
+        }
+        public List<decimal> SeriesData2
+        {
+            get { return _SeriesData2 ; }
+            set { _SeriesData2 = value; }
+        }
+        public List<decimal> SeriesData3
+        {
+            get { return _SeriesData3 ; }
+            set { _SeriesData3 = value; }
+        }
+    }
+}

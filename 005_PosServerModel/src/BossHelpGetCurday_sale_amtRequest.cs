@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.Serialization;
+using Common;
+
+namespace PosServer.Model
+{
+    /// <summary>
+    /// WCF request for the day's sales figures. Only members marked DataMember cross the wire, and
+    /// they match by name, so renaming a property breaks clients built against the old contract.
+    /// </summary>
+    [DataContract]
+    [Serializable]
+    public class BossHelpGetCurday_sale_amtRequest
+    {
+
+        //登录人所属门店总部编码
+        private string _branchno;
+        [DataMember]
+        public string branchno { get { return _branchno; } set { _branchno = value; } }
+
+        //开始日期
+        private string _start_date;
+        /// <summary>
+        /// Dates travel as strings, not DateTime, so no format is checked here; the server must
+        /// parse whatever the client sends.
+        /// </summary>
+        [DataMember]
+        public string start_date { get { return _start_date; } set { _start_date = value; } }
+
+
+        //结束日期
+        private string _end_date;
+        [DataMember]
+        public string end_date { get { return _end_date; } set { _end_date = value; } }
+
+
+        //操作人员
+        private string _operid;
+        [DataMember]
+        public string operid { get { return _operid; } set { _operid = value; } }
+
+        //操作权限
+        private string _Price_grant;
+        [DataMember]
+        public string Price_grant { get { return _Price_grant; } set { _Price_grant = value; } }
+
+     }
+}

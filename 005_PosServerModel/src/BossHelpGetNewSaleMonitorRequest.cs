@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.Serialization;
+using Common;
+
+namespace PosServer.Model
+{
+    /// <summary>
+    /// WCF request for the sales monitor. The members are the same as the other requests, and
+    /// member names are the wire contract.
+    /// </summary>
+    [DataContract]
+    [Serializable]
+    public class BossHelpGetNewSaleMonitorRequest
+    {
+        //登录人所属门店总部编码
+        private string _branchno;
+        [DataMember]
+        public string branchno { get { return _branchno; } set { _branchno = value; } }
+
+        //开始日期
+        private string _start_date;
+        /// <summary>
+        /// String dates, so any ordering or format check falls to the server.
+        /// </summary>
+        [DataMember]
+        public string start_date { get { return _start_date; } set { _start_date = value; } }
+
+
+        //结束日期
+        private string _end_date;
+        [DataMember]
+        public string end_date { get { return _end_date; } set { _end_date = value; } }
+
+
+        //操作人员
+        private string _operid;
+        [DataMember]
+        public string operid { get { return _operid; } set { _operid = value; } }
+
+        //操作权限
+        private string _Price_grant;
+        [DataMember]
+        public string Price_grant { get { return _Price_grant; } set { _Price_grant = value; } }
+
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace PosServer.Model
+{
+    /// <summary>
+    /// 取员工计划执行情况
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class BossHelpGetOperplan_AnalysisRequest
+    {
+        /// <summary>
+        /// 货管员（空值表示全部）
+        /// </summary>
+        [DataMember]
+        public string order_man { get; set; }
+        /// <summary>
+        /// 操作工号
+        /// </summary>
+        [DataMember]
+        public string oper_id { get; set; }
+        /// <summary>
+        /// 操作日期
+        /// </summary>
+        [DataMember]
+        public string oper_date { get; set; }
+        /// <summary>
+        /// 操作类型
+        /// </summary>
+        [DataMember]
+        public string oper_type { get; set; }
+    }
+
+
+}

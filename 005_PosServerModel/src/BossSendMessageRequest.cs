@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.Serialization;
+namespace PosServer.Model
+{
+    [Serializable]
+    [DataContract()]
+    public class BossSendMessageRequest
+    {
+        //店分店号
+        private string _branchCode;
+        //操作人编码
+        private string _operatorCode;
+        //提示码
+        private string _code;
+        /// <summary>
+        /// BranchCode, OperatorCode and Code are plain strings, null until set; no value of Code is
+        /// checked here.
+        /// </summary>
+        public string BranchCode
+        {
+            get { return _branchCode; }
+            set { _branchCode = value; }
+        }
+        public string OperatorCode
+        {
+            get { return _operatorCode; }
+            set { _operatorCode = value; }
+        }
+        public string Code
+        {
+            get { return _code; }
+            set { _code = value; }
+        }
+    }
+}
