@@ -6,7 +6,6 @@ using Dapper;
 
 using System.Data;
 using System.Data.Common;
-using Mosaic.DataSigning;
 using System.Runtime.Serialization.Json;
 using System.IO;
 using PosServer.DAL;

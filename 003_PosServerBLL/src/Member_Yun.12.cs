@@ -11,7 +11,6 @@ using PosServer.Model;
 using System.IO;
 using Dapper;
 using PosServer.BLL;
-using PubConsole.Entity;
 
 namespace PosServer.BLL
 {

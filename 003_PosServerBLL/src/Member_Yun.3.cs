@@ -2,7 +2,6 @@ using Dapper;
 using Newtonsoft.Json;
 using PosServer.DAL;
 using PosServer.Model;
-using PubConsole;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using PosServer.DAL;
 using PosServer.Model;
-using PubConsole;
 using Dapper;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

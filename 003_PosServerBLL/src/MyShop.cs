@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using PosServer.Model;
-using Common;
 using PosServer.DAL;
 using System.IO;
 using System.Runtime.Serialization.Json;

@@ -202,5 +202,9 @@ namespace PosServer.Model
         /// 服务商产品类型
         /// </summary>
         public string evmetor_prod_type { get { return _evmetor_prod_type; } set { _evmetor_prod_type = value; } }
+        /// <summary>
+        /// 通讯方式
+        /// </summary>
+        public string communicatetype { get; set; }
     }
 }
