@@ -109,7 +109,7 @@ namespace PosServer.BLL
                     {
                         res.Code = Codes.FAILED; res.Message = "card_id 不存在";
                     }
-                    else if (!string.IsNullOrEmpty(p.Data.valid_openid) && p.Data.valid_openid == "1" && !this.CheckMemberOpenid(trueConStr, p.Data.card_id, p.Data.openid))
+                    else if (!string.IsNullOrEmpty(p.Data.valid_openid) && p.Data.valid_openid == "1" && !CheckMemberOpenid(trueConStr, p.Data.card_id, p.Data.openid))
                     {
                         res.Code = Codes.FAILED; res.Message = "card_id 和 openid不匹配";
                     }
@@ -124,7 +124,7 @@ namespace PosServer.BLL
                         try
                         {
                             //解绑
-                            string reqJson = this.AuthenticationAES(JObject.FromObject(new
+                            string reqJson = AuthenticationAES(JObject.FromObject(new
                             {
                                 merchantId = MerchantId,
                                 vipCode = p.Data.card_id,

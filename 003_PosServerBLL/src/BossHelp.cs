@@ -27,7 +27,7 @@ namespace PosServer.BLL
             Response<BossHelpGetSysParameterResponse> response = new Response<BossHelpGetSysParameterResponse>();
             BossHelpGetSysParameterResponse resp = new BossHelpGetSysParameterResponse();
             resp.master = new SysParameter();
-            var callParam = BLL.GetReqData(req);
+            BLL.GetReqData(req);
 
             // A shop id made only of spaces counts as missing, and it is rejected before any
             // connection string is built.

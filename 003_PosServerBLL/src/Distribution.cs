@@ -32,7 +32,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionPlanQueryResponse>();
             var resData = new DistributionPlanQueryResponse() { };
-            var reqData = BLL.GetReqData<DistributionPlanQueryRequest>(req);
+            BLL.GetReqData<DistributionPlanQueryRequest>(req);
             // A ShopID that is null, empty or only whitespace is rejected before any connection
             // string is built.
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
@@ -188,7 +188,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionIncomeQueryResponse>();
             var resData = new DistributionIncomeQueryResponse() { };
-            var reqData = BLL.GetReqData<DistributionIncomeQueryRequest>(req);
+            BLL.GetReqData<DistributionIncomeQueryRequest>(req);
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
             {
                 throw new Exception("no shopid");
@@ -264,7 +264,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionIncomeRecordQueryResponse>();
             var resData = new DistributionIncomeRecordQueryResponse() { };
-            var reqData = BLL.GetReqData<DistributionIncomeRecordQueryRequest>(req);
+            BLL.GetReqData<DistributionIncomeRecordQueryRequest>(req);
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
             {
                 throw new Exception("no shopid");
@@ -372,7 +372,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionOrderStateQueryResponse>();
             var resData = new DistributionOrderStateQueryResponse() { };
-            var reqData = BLL.GetReqData<DistributionOrderStateQueryRequest>(req);
+            BLL.GetReqData<DistributionOrderStateQueryRequest>(req);
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
             {
                 throw new Exception("no shopid");
@@ -446,7 +446,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionOrderQueryResponse>();
             var resData = new DistributionOrderQueryResponse() { };
-            var reqData = BLL.GetReqData<DistributionOrderQueryRequest>(req);
+            BLL.GetReqData<DistributionOrderQueryRequest>(req);
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
             {
                 throw new Exception("no shopid");
@@ -637,7 +637,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionCashIncomResponse>();
             var resData = new DistributionCashIncomResponse() { };
-            var reqData = BLL.GetReqData<DistributionCashIncomeRequest>(req);
+            BLL.GetReqData<DistributionCashIncomeRequest>(req);
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
             {
                 throw new Exception("no shopid");
@@ -842,7 +842,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionMyTeamQueryResponse>();
             var resData = new DistributionMyTeamQueryResponse() { };
-            var reqData = BLL.GetReqData<DistributionMyTeamQueryRequest>(req);
+            BLL.GetReqData<DistributionMyTeamQueryRequest>(req);
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
             {
                 throw new Exception("no shopid");
@@ -954,7 +954,7 @@ namespace PosServer.BLL
         {
             var res = new Response<DistributionIncomeLevelQueryResponse>();
             var resData = new DistributionIncomeLevelQueryResponse() { };
-            var reqData = BLL.GetReqData<DistributionIncomeLevelQueryRequest>(req);
+            BLL.GetReqData<DistributionIncomeLevelQueryRequest>(req);
             if (String.IsNullOrEmpty(req.ShopID) || String.IsNullOrEmpty(req.ShopID.Trim()))
             {
                 throw new Exception("no shopid");

@@ -228,7 +228,7 @@ namespace PosServer.BLL
                             }
 
                             //当为O2O的时候
-                            string source = BLL.GetDataSource(p_dbIp: dt.Rows[0]["db_ip"].ToString(), p_dbInst: dt.Rows[0]["db_inst"].ToString(), p_dbPort: dt.Rows[0]["db_port"].ToString());
+                            string source = BLL.GetDataSource(dbIp: dt.Rows[0]["db_ip"].ToString(), dbInst: dt.Rows[0]["db_inst"].ToString(), dbPort: dt.Rows[0]["db_port"].ToString());
                             // For issabmyv7 the check procedure also gets the decrypted residual
                             // amount. This uses the first balance row, which was confirmed to
                             // exist above.

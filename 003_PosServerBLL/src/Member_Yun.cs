@@ -232,7 +232,7 @@ namespace PosServer.BLL
             if (!String.IsNullOrEmpty(vip.oper_type) && (vip.oper_type.Trim() == "1"))
             {
 
-                if (!MelremexO2O.InitSucess && evmetor_prod_type.ToLower() == "sxposv8")
+                if (!IssO2O.InitSucess && evmetor_prod_type.ToLower() == "sxposv8")
                 {
                     resp.Code = Codes.FAILED;
                     resp.Message = "MelremexO2O初始化未成功";
@@ -568,8 +568,8 @@ namespace PosServer.BLL
             if (dttt != null && dttt.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7")
             {
                 var ds = BLL.GetDataSource(dttt.Rows[0]["db_ip"].ToString(), dttt.Rows[0]["db_inst"].ToString(), dttt.Rows[0]["db_port"].ToString());
-                db.AddInParameter(cmd, "@acc_num_str", System.Data.DbType.String, MelremexO2O.AmountEncrypt2019(ds, dttt.Rows[0]["db_name"].ToString(), vip.acc_num));
-                db.AddInParameter(cmd, "@dec_num_str", System.Data.DbType.String, MelremexO2O.AmountEncrypt2019(ds, dttt.Rows[0]["db_name"].ToString(), vip.dec_num));
+                db.AddInParameter(cmd, "@acc_num_str", System.Data.DbType.String, IssO2O.AmountEncrypt2019(ds, dttt.Rows[0]["db_name"].ToString(), vip.acc_num));
+                db.AddInParameter(cmd, "@dec_num_str", System.Data.DbType.String, IssO2O.AmountEncrypt2019(ds, dttt.Rows[0]["db_name"].ToString(), vip.dec_num));
             }
 
             db.AddInParameter(cmd, "@vip_pass", System.Data.DbType.String, vip.vip_pass == null ? "" : vip.vip_pass);

@@ -375,6 +375,130 @@ insert into wxUpPrice (shop_id,up_flag,up_num,ID) values
             return _posItemHelper.ExecuteSql(strSql, par) > 0;
         }
         /// <summary>
+        /// 创建绑定信息表：每行是一个门店绑定的一个微信用户
+        /// </summary>
+        public void CreateBindInfoDb()
+        {
+            string strSql = @"create table if not exists wxsfbindinfo
+            (
+                shop_id	nvarchar(100) COLLATE NOCASE,
+                openid	nvarchar(100) COLLATE NOCASE
+            )";
+            try
+            {
+                _posItemHelper.ExecuteSql(strSql);
+            }
+            catch { }
+        }
+
+        public void InsertCfg(Model.WxsfcfgEntity m)
+        {
+            InsertCfg(new Model.wxsfcfg
+            {
+                shop_user_id = m.shop_user_id, shop_id = m.shop_id, db_ip = m.db_ip, db_port = m.db_port, db_inst = m.db_inst,
+                db_uid = m.db_uid, db_pwd = m.db_pwd, db_name = m.db_name, phone_code = m.phone_code, auth_code = m.auth_code,
+                active = m.active, evmetor_prod_type = m.evmetor_prod_type
+            });
+        }
+
+        public int DelByAuthcode(string authcode)
+        {
+            string strSql = @"delete from wxsfcfg where auth_code=@auth_code";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@auth_code",authcode)
+                                  };
+            return _posItemHelper.ExecuteSql(strSql, par);
+        }
+
+        public DataTable SelectBindinfoByshopid(string shop_id)
+        {
+            string strSql = @"select * from wxsfbindinfo where shop_id=@shop_id";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@shop_id",shop_id)
+                                  };
+            return _posItemHelper.GetData(strSql, par);
+        }
+
+        public int DelBindinfoByshopid(string shop_id)
+        {
+            string strSql = @"delete from wxsfbindinfo where shop_id=@shop_id";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@shop_id",shop_id)
+                                  };
+            return _posItemHelper.ExecuteSql(strSql, par);
+        }
+
+        public int DelcannelBindinfoByshopid(string shop_id, string openid)
+        {
+            string strSql = @"delete from wxsfbindinfo where shop_id=@shop_id and openid=@openid";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@shop_id",shop_id),
+                                      new SQLiteParameter("@openid",openid)
+                                  };
+            return _posItemHelper.ExecuteSql(strSql, par);
+        }
+
+        /// <summary>
+        /// 按shop_id修改数据库连接信息
+        /// </summary>
+        public void UpdateCfgDbInfo(Model.WxsfcfgEntity m)
+        {
+            string strSql = @"update wxsfcfg set db_ip=@db_ip,db_inst=@db_inst,db_name=@db_name,db_port=@db_port,db_uid=@db_uid,db_pwd=@db_pwd,evmetor_prod_type=@evmetor_prod_type
+            where shop_id=@shop_id";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@shop_id",m.shop_id==null?"":m.shop_id) ,
+                                      new SQLiteParameter("@db_ip",m.db_ip==null?"":m.db_ip) ,
+                                      new SQLiteParameter("@db_port",m.db_port==null?"":m.db_port),
+                                      new SQLiteParameter("@db_inst",m.db_inst==null?"":m.db_inst),
+                                      new SQLiteParameter("@db_uid",m.db_uid==null?"":m.db_uid),
+                                      new SQLiteParameter("@db_pwd",m.db_pwd==null?"":m.db_pwd),
+                                      new SQLiteParameter("@db_name",m.db_name==null?"":m.db_name),
+                                      new SQLiteParameter("@evmetor_prod_type",m.evmetor_prod_type==null?"":m.evmetor_prod_type)
+                                  };
+            _posItemHelper.ExecuteSql(strSql, par);
+        }
+
+        /// <summary>
+        /// 按shop_id修改激活状态
+        /// </summary>
+        public void UpdateCfgStatus(Model.wxsfcfg m)
+        {
+            string strSql = @"update wxsfcfg set active=@active where shop_id=@shop_id";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@active",m.active==null?"":m.active) ,
+                                      new SQLiteParameter("@shop_id",m.shop_id==null?"":m.shop_id)
+                                  };
+            _posItemHelper.ExecuteSql(strSql, par);
+        }
+
+        public DataTable SelectDatabaseByProductType(string evmetor_prod_type)
+        {
+            string strSql = @"select * from wxsfcfg where evmetor_prod_type=@evmetor_prod_type";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@evmetor_prod_type",evmetor_prod_type)
+                                  };
+            return _posItemHelper.GetData(strSql, par);
+        }
+
+        public DataTable SelectDatabaseInfoByDBName(string db_name)
+        {
+            string strSql = @"select * from wxsfcfg where db_name=@db_name";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@db_name",db_name)
+                                  };
+            return _posItemHelper.GetData(strSql, par);
+        }
+
+        public DataTable SelectByAuthCode(string auth_code)
+        {
+            string strSql = @"select * from wxsfcfg where auth_code=@auth_code";
+            SQLiteParameter[] par ={
+                                      new SQLiteParameter("@auth_code",auth_code)
+                                  };
+            return _posItemHelper.GetData(strSql, par);
+        }
+
+        /// <summary>
         /// 返回更新门店标志
         /// </summary>
         public DataTable SelectShop()
