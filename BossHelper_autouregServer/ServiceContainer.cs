@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 using PosServer.Model;
 
 namespace BossHelper_autouregServer
@@ -11,6 +12,21 @@ namespace BossHelper_autouregServer
     /// </summary>
     public class ServiceContainer
     {
+        /// <summary>
+        /// 请求的 DataMember 名称照用；IsRequired 不在这里检查，缺的项由处理方法自己判断
+        /// </summary>
+        static readonly JsonSerializer RequestSerializer = JsonSerializer.Create(new JsonSerializerSettings { ContractResolver = new OptionalMembersResolver() });
+
+        class OptionalMembersResolver : DefaultContractResolver
+        {
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                JsonProperty property = base.CreateProperty(member, memberSerialization);
+                property.Required = Required.Default;
+                return property;
+            }
+        }
+
         /// <summary>
         /// interfaceName 为 PosServer.BLL 中的类名，methodName 为处理方法，pars[0] 为 Request 的 JSON
         /// </summary>
@@ -27,7 +43,7 @@ namespace BossHelper_autouregServer
                 {
                     throw new MissingMethodException(interfaceName, methodName);
                 }
-                object request = pars.Length > 0 && pars[0] != null ? pars[0].ToObject(requestType) : Activator.CreateInstance(requestType);
+                object request = pars.Length > 0 && pars[0] != null ? pars[0].ToObject(requestType, RequestSerializer) : Activator.CreateInstance(requestType);
                 object handler = method.IsStatic ? null : Activator.CreateInstance(handlerType);
                 return method.MakeGenericMethod(requestType).Invoke(handler, new object[] { request });
             }

@@ -29,7 +29,7 @@ namespace PosServer.Model
     /// <summary>
     /// 数据传输对象类。
     /// </summary>
-    [DataContract(IsReference = true)]
+    [DataContract]
     [Serializable]
     public class OperatorLoginResponse
     {
