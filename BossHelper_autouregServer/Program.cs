@@ -1,13 +1,17 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
 using System.Threading;
+using JALVINO.BCP;
+using JALVINO.Client;
+using Newtonsoft.Json.Linq;
 using PosServer.BLL;
 using AppContext = PosServer.BLL.AppContext;
 
 namespace BossHelper_autouregServer
 {
-    class Program
+    public class Program
     {
         static void Main(string[] args)
         {
@@ -24,7 +28,51 @@ namespace BossHelper_autouregServer
             ServiceContainer container = new ServiceContainer();
             GLog.WriteLog("started, cloud server " + serverIp + ":" + serverPort);
             Console.WriteLine("started");
+            Link(container, IPAddress.Parse(serverIp), serverPort);
             Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// 连接云端服务器：回叫请求交给服务容器，回复其结果；断开后重连（连不上隔 5 秒再试），被踢出后不再连接
+        /// </summary>
+        public static EVMETORBackwardClientSide Link(ServiceContainer container, IPAddress ip, int port)
+        {
+            EVMETORBackwardClientSide client = new EVMETORBackwardClientSide();
+            bool banned = false;
+            Action connect = () =>
+            {
+                lock (client)
+                {
+                    while (!banned && !container.Online && !client.Connect(ip, port)) Thread.Sleep(5000);
+                }
+            };
+            client.ProcessBackwardRequest += (sender, request) => ThreadPool.QueueUserWorkItem(state =>
+            {
+                try
+                {
+                    JObject data = (JObject)request.RequestData;
+                    JToken[] pars = data["Parameters"] == null ? new JToken[0] : data["Parameters"].ToObject<JToken[]>();
+                    object result = container.GetServiceResult((string)data["InterfaceName"], (string)data["MethodName"], pars);
+                    client.ReplyBackwardRequest(new BackwardResponse { ReplyId = request.Id, ClientId = request.ClientId, ResponseData = Convert.ToString(result) });
+                }
+                catch (Exception ex)
+                {
+                    GLog.WriteLog("BackwardRequest " + request.Id + " " + ex.Message);
+                }
+            });
+            client.ClientConnected += (sender, e) => container.Online = true;
+            client.ClientDisConnected += (sender, e) =>
+            {
+                container.Online = false;
+                ThreadPool.QueueUserWorkItem(state => connect());
+            };
+            client.ClientBanned += (sender, e) =>
+            {
+                banned = true;
+                GLog.WriteLog("banned by the cloud server, new client " + e.ClientAddress);
+            };
+            connect();
+            return client;
         }
 
         /// <summary>

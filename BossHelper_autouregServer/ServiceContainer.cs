@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using JALVINO.Client;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
@@ -10,8 +11,18 @@ namespace BossHelper_autouregServer
     /// <summary>
     /// 服务容器：把云端的回叫请求交给 PosServer.BLL 中的处理方法
     /// </summary>
-    public class ServiceContainer
+    public class ServiceContainer : IClientServiceContainer
     {
+        /// <summary>
+        /// 与云端服务器的连接是否在线，由 Program.Link 随连接事件更新
+        /// </summary>
+        public volatile bool Online;
+
+        public bool CheckServerOnline()
+        {
+            return Online;
+        }
+
         /// <summary>
         /// 请求的 DataMember 名称照用；IsRequired 不在这里检查，缺的项由处理方法自己判断
         /// </summary>

@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using BossHelper_autouregServer;
+using Newtonsoft.Json.Linq;
+using PosServer.BLL;
+using PosServer.Model;
+using Xunit;
+
+namespace PosServer.Tests
+{
+    /// <summary>
+    /// Jobs 6 to 9 (member binding, stored value, points, password) against the cloud member service replacement
+    /// (stubs/MemberCloud) and the shop database stand-in (stubs/PosDbServer), with the merchant settings the start
+    /// reads for each shop from t_sys_system (Program.InitShops -> Member_Yun.InitSystem).
+    /// </summary>
+    public class MemberCloudTests : IDisposable
+    {
+        const string Shop = "MC1", Auth = "AUTH-MC1";
+        static readonly RSACryptoServiceProvider Key = new RSACryptoServiceProvider(1024);
+        readonly string dbFile, stateFile = Path.GetTempFileName();
+        readonly StandIn cloud, db;
+
+        public MemberCloudTests()
+        {
+            int cloudPort = TestSupport.FreePort(), dbPort = TestSupport.FreePort();
+            File.WriteAllText(stateFile, JArray.FromObject(new[] { new {
+                merchantId = 1001, key = "0123456789abcdef", offset = "fedcba9876543210",
+                levels = new[] { new { levelNo = "wx", levelName = "微信会员", preferentialWay = 2, preferentialDiscount = 95, isDefault = true } },
+                cards = new object[] {
+                    new { cardNo = "V001", mobile = "13800000001", memberName = "张三", levelNo = "wx", openIds = new[] { "o-1" }, balance = 5000 },
+                    new { cardNo = "V002", mobile = "13800000002", memberName = "李四", levelNo = "wx", openIds = new string[0], balance = 0 } } } }).ToString());
+            dbFile = TestSupport.NewSqlite(
+                "create table t_sys_system (sys_var_id text, sys_var_value text)",
+                "insert into t_sys_system values ('merchantId','1001'), ('merchantKey_third','0123456789abcdef'), ('privateSecretOffset_third','fedcba9876543210'), ('g_branch_no','0001'), " +
+                "('VipUrl','" + PosServer.BLL.AppContext.DESEncrypt("http://127.0.0.1:" + cloudPort, "") + "')",
+                "create table sysobjects (id integer, name text, type text)",
+                "create table syscolumns (id integer, name text)",
+                "insert into sysobjects values (1, 'wsd_orderno_check', 'U')",
+                "create table wsd_orderno_check (orderno text)",
+                "create unique index IX_wsd_orderno on wsd_orderno_check (orderno)");
+            cloud = TestSupport.Start("MemberCloud.exe", cloudPort.ToString(), stateFile);
+            db = TestSupport.Start("PosDbServer.exe", dbPort.ToString(), dbFile);
+            TestSupport.AddShop(Shop, Auth, dbPort);
+            // MyShop.Active stores modn and pub_key (the .NET XML private key that RsaHelper reads) this way.
+            ConfigBll.UpdateCfgAuthCode(new wxsfcfg { shop_user_id = "u" + Shop, shop_id = Shop, active = "1", modn = "m", pub_key = Key.ToXmlString(true) });
+            InitShops();
+        }
+
+        public void Dispose()
+        {
+            cloud.Dispose();
+            db.Dispose();
+            ConfigBll.DelCfg(Shop);
+            Member_Yun.MerchantId = 0;
+            File.Delete(stateFile);
+            File.Delete(dbFile);
+        }
+
+        static void InitShops()
+        {
+            typeof(ServiceContainer).Assembly.GetType("BossHelper_autouregServer.Program").GetMethod("InitShops").Invoke(null, null);
+        }
+
+        static string Rsa(params string[] lines)
+        {
+            return Convert.ToBase64String(Key.Encrypt(Encoding.UTF8.GetBytes(string.Join("\n", lines)), false));
+        }
+
+        static JObject Call(string method, object data)
+        {
+            return TestSupport.Call("Member_Yun", method, TestSupport.Request(Shop, Auth, data));
+        }
+
+        static JObject Charge(string operType, string flowNo, string cardId, string amt, string openId)
+        {
+            return Call("Charge", new { oper_type = operType, request_data = Rsa(flowNo, cardId, amt, openId, "W" + flowNo, "") });
+        }
+
+        static decimal Balance(string cardId)
+        {
+            return (decimal)Call("BalanceQuery", new { card_id = cardId })["Data"]["balance"];
+        }
+
+        string[] OrderChecks()
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile))
+            using (SQLiteCommand cmd = new SQLiteCommand("select orderno from wsd_orderno_check order by orderno", conn))
+            {
+                conn.Open();
+                List<string> rows = new List<string>();
+                using (SQLiteDataReader r = cmd.ExecuteReader())
+                {
+                    while (r.Read()) rows.Add(r.GetString(0));
+                }
+                return rows.ToArray();
+            }
+        }
+
+        [Fact]
+        public void Bind_binds_the_open_id_and_UnBind_removes_it()
+        {
+            JObject bind = Call("Bind", new { oper_type = "0", shopid = Shop, request_data = Rsa("B1", "V002", "o-2", "13800000002", "", "0") });
+            Assert.True(1 == (int)bind["Code"], bind.ToString());
+            Assert.Equal("李四", (string)bind["Data"]["vip_name"]);
+            Assert.Equal("微信会员", (string)bind["Data"]["type_name"]);
+
+            string unbind = Rsa("V002", "0", "o-2", "1", "", "0", "0");
+            JObject first = Call("UnBind", new { request_data = unbind });
+            Assert.True(1 == (int)first["Code"], first.ToString());
+            Assert.Equal("card_id 和 openid不匹配", (string)Call("UnBind", new { request_data = unbind })["Message"]);
+        }
+
+        [Fact]
+        public void Charge_top_up_then_spend_moves_the_balance_and_writes_the_shop_database()
+        {
+            JObject topUp = Charge("0", "T1", "V001", "100.00", "o-1");
+            Assert.True(1 == (int)topUp["Code"], topUp.ToString());
+            Assert.Equal(150m, Balance("V001"));
+
+            JObject spend = Charge("1", "S1", "V001", "30", "o-1");
+            Assert.True(1 == (int)spend["Code"], spend.ToString());
+            Assert.Equal(120m, Balance("V001"));
+            Assert.Equal(new[] { "S11", "T10" }, OrderChecks());
+            Assert.Equal(2, db.Lines.Count(l => l.Contains("pr_wxsf_member_charge_write_mid")));
+        }
+
+        [Fact]
+        public void Spend_beyond_the_balance_is_refused()
+        {
+            JObject spend = Charge("1", "S2", "V001", "80", "o-1");
+            Assert.Equal(0, (int)spend["Code"]);
+            Assert.Equal("会员卡余额不足", (string)spend["Message"]);
+            Assert.Equal(50m, Balance("V001"));
+            Assert.Empty(OrderChecks());
+        }
+
+        [Fact]
+        public void Unbound_open_id_is_refused_by_CheckVipOpenID()
+        {
+            JObject topUp = Charge("0", "T2", "V002", "10", "o-1");
+            Assert.Equal(0, (int)topUp["Code"]);
+            Assert.Equal("此会员未注册或未绑定", (string)topUp["Message"]);
+            Assert.Equal(0m, Balance("V002"));
+        }
+
+        [Fact]
+        public void AddPoint_then_PointQuery_shows_the_points()
+        {
+            JObject add = Call("AddPoint", new { request_data = Rsa("V001", "P1", "25") });
+            Assert.True(1 == (int)add["Code"], add.ToString());
+
+            JObject points = Call("PointQuery", new { card_id = "V001" });
+            Assert.Equal(25m, (decimal)points["Data"]["now_acc_num"]);
+            Assert.Equal(25m, (decimal)points["Data"]["acc_num"]);
+        }
+
+        [Fact]
+        public void ChangePwd_then_HasPwd_shows_a_password()
+        {
+            Assert.Equal(0, (int)Call("HasPwd", new { card_id = "V001" })["Data"]["has_pwd"]);
+            JObject change = Call("ChangePwd", new { request_data = Rsa("V001", "", "654321", "1") });
+            Assert.True(1 == (int)change["Code"], change.ToString());
+            Assert.Equal(1, (int)Call("HasPwd", new { card_id = "V001" })["Data"]["has_pwd"]);
+        }
+
+        [Fact]
+        public void Wrong_old_password_is_refused()
+        {
+            JObject change = Call("ChangePwd", new { request_data = Rsa("V001", "111111", "777777", "1") });
+            Assert.Equal(0, (int)change["Code"]);
+            Assert.Equal("原密码错误", (string)change["Message"]);
+            Assert.Equal(0, (int)Call("HasPwd", new { card_id = "V001" })["Data"]["has_pwd"]);
+        }
+
+        [Fact]
+        public void With_merchant_id_0_the_handlers_answer_without_a_call()
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile))
+            using (SQLiteCommand cmd = new SQLiteCommand("update t_sys_system set sys_var_value = '0' where sys_var_id = 'merchantId'", conn))
+            {
+                conn.Open();
+                cmd.ExecuteNonQuery();
+            }
+            InitShops();
+            int before = cloud.Lines.Count;
+
+            JObject topUp = Charge("0", "T3", "V001", "10", "o-1");
+            Assert.Equal("此会员未注册或未绑定", (string)topUp["Message"]);
+            Assert.Null(new ServiceContainer().GetServiceResult("Member_Yun", "PointQuery", JToken.FromObject(TestSupport.Request(Shop, Auth, new { card_id = "V001" }))));
+            Assert.Equal(before, cloud.Lines.Count);
+        }
+    }
+}
