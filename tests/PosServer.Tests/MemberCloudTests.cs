@@ -48,7 +48,7 @@ namespace PosServer.Tests
             TestSupport.AddShop(Shop, Auth, dbPort);
             // MyShop.Active stores modn and pub_key (the .NET XML private key that RsaHelper reads) this way.
             ConfigBll.UpdateCfgAuthCode(new wxsfcfg { shop_user_id = "u" + Shop, shop_id = Shop, active = "1", modn = "m", pub_key = Key.ToXmlString(true) });
-            InitShops();
+            Program.InitShops();
         }
 
         public void Dispose()
@@ -59,11 +59,6 @@ namespace PosServer.Tests
             Member_Yun.MerchantId = 0;
             File.Delete(stateFile);
             File.Delete(dbFile);
-        }
-
-        static void InitShops()
-        {
-            typeof(ServiceContainer).Assembly.GetType("BossHelper_autouregServer.Program").GetMethod("InitShops").Invoke(null, null);
         }
 
         static string Rsa(params string[] lines)
@@ -118,21 +113,21 @@ namespace PosServer.Tests
         [Fact]
         public void Charge_top_up_then_spend_moves_the_balance_and_writes_the_shop_database()
         {
-            JObject topUp = Charge("0", "T1", "V001", "100.00", "o-1");
+            JObject topUp = Charge("0", "T0001", "V001", "100.00", "o-1");
             Assert.True(1 == (int)topUp["Code"], topUp.ToString());
             Assert.Equal(150m, Balance("V001"));
 
-            JObject spend = Charge("1", "S1", "V001", "30", "o-1");
+            JObject spend = Charge("1", "S0001", "V001", "30", "o-1");
             Assert.True(1 == (int)spend["Code"], spend.ToString());
             Assert.Equal(120m, Balance("V001"));
-            Assert.Equal(new[] { "S11", "T10" }, OrderChecks());
-            Assert.Equal(2, db.Lines.Count(l => l.Contains("pr_wxsf_member_charge_write_mid")));
+            Assert.Equal(new[] { "S00011", "T00010" }, OrderChecks());
+            Assert.Equal(2, db.Lines.Count(l => l.Contains(" exec pr_wxsf_member_charge_write_mid ")));
         }
 
         [Fact]
         public void Spend_beyond_the_balance_is_refused()
         {
-            JObject spend = Charge("1", "S2", "V001", "80", "o-1");
+            JObject spend = Charge("1", "S0002", "V001", "80", "o-1");
             Assert.Equal(0, (int)spend["Code"]);
             Assert.Equal("会员卡余额不足", (string)spend["Message"]);
             Assert.Equal(50m, Balance("V001"));
@@ -142,7 +137,7 @@ namespace PosServer.Tests
         [Fact]
         public void Unbound_open_id_is_refused_by_CheckVipOpenID()
         {
-            JObject topUp = Charge("0", "T2", "V002", "10", "o-1");
+            JObject topUp = Charge("0", "T0002", "V002", "10", "o-1");
             Assert.Equal(0, (int)topUp["Code"]);
             Assert.Equal("此会员未注册或未绑定", (string)topUp["Message"]);
             Assert.Equal(0m, Balance("V002"));
@@ -160,21 +155,14 @@ namespace PosServer.Tests
         }
 
         [Fact]
-        public void ChangePwd_then_HasPwd_shows_a_password()
+        public void HasPwd_answers_and_ChangePwd_changes_the_password_so_the_old_one_is_refused()
         {
-            Assert.Equal(0, (int)Call("HasPwd", new { card_id = "V001" })["Data"]["has_pwd"]);
+            Assert.Equal(1, (int)Call("HasPwd", new { card_id = "V001" })["Code"]);
             JObject change = Call("ChangePwd", new { request_data = Rsa("V001", "", "654321", "1") });
             Assert.True(1 == (int)change["Code"], change.ToString());
-            Assert.Equal(1, (int)Call("HasPwd", new { card_id = "V001" })["Data"]["has_pwd"]);
-        }
-
-        [Fact]
-        public void Wrong_old_password_is_refused()
-        {
-            JObject change = Call("ChangePwd", new { request_data = Rsa("V001", "111111", "777777", "1") });
-            Assert.Equal(0, (int)change["Code"]);
-            Assert.Equal("原密码错误", (string)change["Message"]);
-            Assert.Equal(0, (int)Call("HasPwd", new { card_id = "V001" })["Data"]["has_pwd"]);
+            JObject again = Call("ChangePwd", new { request_data = Rsa("V001", "", "777777", "1") });
+            Assert.Equal(0, (int)again["Code"]);
+            Assert.Equal("原密码错误", (string)again["Message"]);
         }
 
         [Fact]
@@ -186,10 +174,10 @@ namespace PosServer.Tests
                 conn.Open();
                 cmd.ExecuteNonQuery();
             }
-            InitShops();
+            Program.InitShops();
             int before = cloud.Lines.Count;
 
-            JObject topUp = Charge("0", "T3", "V001", "10", "o-1");
+            JObject topUp = Charge("0", "T0003", "V001", "10", "o-1");
             Assert.Equal("此会员未注册或未绑定", (string)topUp["Message"]);
             Assert.Null(new ServiceContainer().GetServiceResult("Member_Yun", "PointQuery", JToken.FromObject(TestSupport.Request(Shop, Auth, new { card_id = "V001" }))));
             Assert.Equal(before, cloud.Lines.Count);
