@@ -148,33 +148,32 @@ namespace PosDbServer
             int h = BitConverter.ToInt32(m, 0);
             string text = Encoding.Unicode.GetString(m, h, m.Length - h);
             Program.Log(spid + " batch " + Regex.Replace(text.Trim(), @"\s+", " "));
+            long mark = o.Position;
             try { RunBatch(Rewrite(text), new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), 0xFD); }
-            catch (Exception e) { Error(e); Done(0xFD, 0x02, 0, 0); }
+            catch (Exception e) { Fail(mark, e, 0xFD); }
             if (lastDone < 0) Done(0xFD, 0, 0, 0);
         }
 
+        /// <summary>Transaction-manager requests: begin (5), commit (7), rollback (8) on this connection's SQLite transaction.</summary>
         void TransactionRequest(byte[] m)
         {
             int request = BitConverter.ToUInt16(m, BitConverter.ToInt32(m, 0));
             byte[] none = new byte[0];
             try
             {
+                if (request != 5 && request != 7 && request != 8) throw new NotSupportedException("transaction request " + request + " is not served");
+                Program.Log(spid + (request == 5 ? " begin tran" : request == 7 ? " commit" : " rollback"));
+                Sql(request == 5 ? "BEGIN" : request == 7 ? "COMMIT" : "ROLLBACK");
                 if (request == 5)
                 {
-                    Sql("BEGIN");
                     tran = ((long)spid << 32) | (uint)++lastTran;
                     EnvBin(8, BitConverter.GetBytes(tran), none);
                 }
-                else if (request == 7 || request == 8)
+                else
                 {
-                    Program.Log(spid + (request == 7 ? " commit" : " rollback"));
-                    long old = tran;
+                    EnvBin((byte)(request == 7 ? 9 : 10), none, BitConverter.GetBytes(tran));
                     tran = 0;
-                    Sql(request == 7 ? "COMMIT" : "ROLLBACK");
-                    EnvBin((byte)(request == 7 ? 9 : 10), none, BitConverter.GetBytes(old));
                 }
-                else throw new NotSupportedException("transaction request " + request + " is not served");
-                if (request == 5) Program.Log(spid + " begin tran");
                 Done(0xFD, 0, 0, 0);
             }
             catch (Exception e) { Error(e); Done(0xFD, 0x02, 0, 0); }
@@ -208,6 +207,7 @@ namespace PosDbServer
 
         void Call(string proc, List<Param> ps)
         {
+            long mark = o.Position;
             Program.Log(spid + " exec " + proc + " " + string.Join(", ", ps.Select(p => p.Name + "=" + (p.Value == null ? "NULL" : "'" + TdsType.Str(p.Value) + "'"))));
             try
             {
@@ -242,7 +242,7 @@ namespace PosDbServer
                 }
                 Done(0xFE, 0x01, 0, 0);
             }
-            catch (Exception e) { Error(e); Done(0xFE, 0x03, 0, 0); }
+            catch (Exception e) { Fail(mark, e, 0xFE); }
         }
 
         /// <summary>select * from the table named like the procedure, where each column named like an input parameter equals its value.</summary>
@@ -411,6 +411,15 @@ namespace PosDbServer
             w.Write((ushort)status);
             w.Write((ushort)cmd);
             w.Write(count);
+        }
+
+        /// <summary>Drops what the failed request had written, then answers the error.</summary>
+        void Fail(long mark, Exception e, byte doneToken)
+        {
+            w.Flush();
+            o.SetLength(mark);
+            Error(e);
+            Done(doneToken, 0x03, 0, 0);
         }
 
         /// <summary>An ERROR token with SQLite's text; a unique-constraint failure names the unique index, as SQL Server does.</summary>

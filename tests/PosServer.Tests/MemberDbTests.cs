@@ -107,6 +107,128 @@ namespace PosServer.Tests
         }
 
         [Fact]
+        public void Salesmen()
+        {
+            using (PosDb db = new PosDb("MD13",
+                PosDb.Proc("pr_wxsf_saleman_info", "oper_type varchar(1), sale_id varchar(10), sale_name varchar(20), branch_name varchar(20)", "'1', 'S1', '王敏', '总店'", "'1', 'S2', '李静', '二店'"),
+                PosDb.Proc("pr_wxsf_saleman_vip_query", "saleman_id varchar(10), card_id varchar(10), vip_name varchar(20), mobile varchar(20), type_name varchar(20)", "'S1', 'V1', '张三', '13800000001', '金卡'"),
+                PosDb.Proc("pr_wxsf_vip_saleman_update"), "insert into syscolumns select id, '@type' from sysobjects where name = 'pr_wxsf_vip_saleman_update'",
+                PosDb.Proc("pr_wxsf_write_saleman_openid", "result varchar(1), oper_id varchar(10)", "'Y', 'S1'"),
+                PosDb.Proc("pr_wxsf_vip_get_operid", "oper_id varchar(10), card_id varchar(10)", "'S2', 'V1'"),
+                PosDb.Proc("pr_wxsf_saleman_task_register"), "insert into syscolumns select id, '@d_sheet_no' from sysobjects where name = 'pr_wxsf_saleman_task_register'",
+                PosDb.Proc("pr_wxsf_saleman_task_vip", "sheet_no varchar(10), sale_id varchar(10), card_id varchar(10), vip_name varchar(20), Status varchar(2)", "'T1', 'S1', 'V1', '张三', '0'"),
+                PosDb.Proc("pr_wxsf_vip_salesman_rankings", "sale_id varchar(10), sale_name varchar(20), ratio decimal(9,4), cur_amount decimal(12,2)", "'S1', '王敏', 0.35, 5200", "'S2', '李静', 0.2, 3100"),
+                PosDb.Proc("pr_wxsf_vip_saleman_plan", "oper_id varchar(10), n_vip_num decimal(9,2), f_sale_amt decimal(12,2)", "'S1', 12, 30000"),
+                PosDb.Proc("pr_wxsf_vip_award_query", "oper_id varchar(10), sale_name varchar(20), cur_amount decimal(12,2), lead_percent varchar(10)", "'S1', '王敏', 180.5, '60%'"),
+                PosDb.Proc("pr_wxsf_vip_yesterday_award", "cur_amount varchar(10), user_id varchar(10)", "'66.6', 'S1'"),
+                PosDb.Proc("pr_wxsf_saleman_check_schedule", "user_id varchar(10), deduct_way varchar(2), deduct_amt decimal(9,2), flow_id varchar(10)", "'S1', '1', 8.8, 'FL1'")))
+            {
+                Assert.Equal(new[] { "王敏", "李静" }, db.Member("GetSaleman", new { oper_type = "1" })["lstData"].Select(s => (string)s["sale_name"]));
+                Assert.Equal("金卡", (string)db.Member("GetBySaleman", new { saleman_id = "S1", card_id = "V1", vip_name = "张三", mobile = "13800000001" })["lstData"].Single()["type_name"]);
+                db.Member("SalemanUpdate", new { card_id = "V1", oper_id = "S2", type = "1" });
+                Assert.Contains(db.Server.Lines, l => l.Contains("exec pr_wxsf_vip_saleman_update @oper_id='S2', @card_id='V1', @type='1'"));
+                Assert.Equal("更新成功", (string)db.Call("Member_Yun", "UpdateSaleman", new { oper_id = "S1", openid = "o-9" })["Message"]);
+                Assert.Equal("S2", (string)db.Member("VipBindSaleman", new { card_id = "V1" })["oper_id"]);
+                JToken ofSaleman = db.Member("VipOfSaleman", new { sheet_no = "T1", sale_id = "S1" });
+                Assert.Equal("1", (string)ofSaleman["talk_update"]);
+                Assert.Equal("张三", (string)ofSaleman["lstData"].Single()["vip_name"]);
+                Assert.Equal(0.35m, (decimal)db.Member("GetSalemanRanking", new { from = "2024-04-01", to = "2024-04-30" })["lstData"][0]["ratio"]);
+                Assert.Equal(30000m, (decimal)db.Member("GetSalemanPlan", new { oper_id = "S1", oper_type = "0" })["lstData"].Single()["f_sale_amt"]);
+                Assert.Equal("60%", (string)db.Member("SalemanAwardQuery", new { oper_id = "S1" })["lstData"].Single()["lead_percent"]);
+                Assert.Equal("66.6", (string)db.Member("YestodayAwardBySaleman", new { oper_id = "S1" })["cur_amount"]);
+                Assert.Equal(8.8m, (decimal)db.Member("GetGoldTaskYyt", new { oper_id = "S1" })["lstData"].Single()["deduct_amt"]);
+            }
+        }
+
+        [Fact]
+        public void Salesman_tasks_and_visits()
+        {
+            using (PosDb db = new PosDb("MD14",
+                PosDb.Proc("pr_wxsf_saleman_task", "sale_id varchar(10), sheet_no varchar(10), task_content varchar(40), total_num integer, finish_num integer", "'S1', 'T1', '回访新会员', 10, 4"),
+                PosDb.Proc("pr_wxsf_vip_goal_mission", "oper_id varchar(10), target_data decimal(12,2), goal_data decimal(12,2), flow_id integer", "'S1', 50000, 21000, 3"),
+                PosDb.Proc("pr_wxsf_saleman_getlist_register", "plan_no varchar(10), card_id varchar(10), sheet_no varchar(10), talk_result varchar(20)", "'T1', 'V1', 'R1', '已到店'"),
+                PosDb.Proc("pr_wxsf_saleman_task_register", "done integer", "1"), "insert into syscolumns select id, '@d_sheet_no' from sysobjects where name = 'pr_wxsf_saleman_task_register'",
+                PosDb.Proc("pr_wxsf_market_saletask", "saleman varchar(20), m_saleman_amount varchar(10), m_saleman_yieldrate varchar(10)", "'王敏', '5200', '0.52'"),
+                PosDb.Proc("pr_wxsf_market_saleman_saletask", "saleman_id varchar(10), m_sale_indicators varchar(10), y_sale_indicators varchar(10)", "'S1', '10000', '120000'"),
+                PosDb.Proc("pr_wxsf_vip_write_visit"),
+                PosDb.Proc("pr_wxsf_visit_type_query", "visit_typeno varchar(5), visit_type varchar(20)", "'01', '电话回访'")))
+            {
+                Assert.Equal(4, (int)db.Member("SalemanTalkTask", new { sale_id = "S1" })["lstData"].Single()["finish_num"]);
+                db.Member("SalemanGoalTask", new { oper_id = "S1" }); // its response model leaves lstData out (no DataMember)
+                Assert.Contains(db.Server.Lines, l => l.Contains("exec pr_wxsf_vip_goal_mission @oper_id='S1'"));
+                Assert.Equal("已到店", (string)db.Member("SalemanGetTaskRegister", new { plan_no = "T1", card_id = "V1" })["lstData"].Single()["talk_result"]);
+                db.Member("SalemanExecuteTask", new { sheet_no = "T1", Sale_id = "S1", Card_id = "V1", Call_type = "1", Status = "1" });
+                Assert.Contains(db.Server.Lines, l => l.Contains("exec pr_wxsf_saleman_task_register") && l.Contains("@d_sheet_no='T1'"));
+                Assert.Equal("0.52", (string)db.Member("AllSalemanSaletask", new { pageIndex = 1, pageSize = 10, branchNoList = "0001" })["lstData"].Single()["m_saleman_yieldrate"]);
+                Assert.Equal("120000", (string)db.Member("SalemanSaletask", new { SaleManId = "S1" })["y_sale_indicators"]);
+                db.Member("WriteVisit", new { card_id = "V1", visit_type = "电话回访", visit_date = "2024-04-10" });
+                Assert.Contains(db.Server.Lines, l => l.Contains("exec pr_wxsf_vip_write_visit @card_id='V1'") && l.Contains("@visit_type='电话回访'"));
+                Assert.Equal("电话回访", (string)db.Member("VisitTypeQuery", new { })["lstData"].Single()["visit_type"]);
+            }
+        }
+
+        [Fact]
+        public void Evaluations()
+        {
+            using (PosDb db = new PosDb("MD15",
+                PosDb.Proc("pr_wxsf_write_vip_evaluate"), PosDb.Proc("pr_wxsf_write_vip_evaluate_item"),
+                PosDb.Proc("pr_wxsf_vip_sale_evaluate", "card_id varchar(10), flow_no varchar(10), item_no varchar(10), item_name varchar(20), sale_name varchar(20)", "'V1', 'F1', 'I1', '游泳课', '王敏'", "'V1', 'F1', 'I2', '早教课', '王敏'"),
+                PosDb.Proc("pr_wxsf_evaluate_query", "card_id varchar(10), flow_no varchar(10), item_name varchar(20), branch_name varchar(20)", "'V1', 'F0', '奶粉', '二店'"),
+                PosDb.Proc("pr_wxsf_evaluate_env_detail", "card_id varchar(10), flow_no varchar(10), score_env varchar(2)", "'V1', 'F0', '5'"),
+                PosDb.Proc("pr_wxsf_evaluate_item_detail", "card_id varchar(10), flow_no varchar(10), item_name varchar(20), score varchar(2)", "'V1', 'F0', '奶粉', '4'"),
+                PosDb.Proc("pr_wxsf_eva_saleman_query", "oper_id varchar(10), flow_no varchar(10), vip_name varchar(20), score_sve varchar(2), item_name varchar(20)", "'S1', 'F0', '张三', '5', '奶粉'"),
+                PosDb.Proc("pr_wxsf_eva_saleman_itemquery", "oper_id varchar(10), flow_no varchar(10), item_name varchar(20), score varchar(2)", "'S1', 'F0', '奶粉', '3'")))
+            {
+                db.Member("VipWriteEvaluate", new { master = new { orderno = "F0", score_env = "5", oper_man = "V1" }, lstData = new[] { new { orderno = "F0", item_no = "I9", score = "4" } } });
+                Assert.Contains(db.Server.Lines, l => l.Contains("exec pr_wxsf_write_vip_evaluate_item") && l.Contains("@item_no='I9'"));
+                Assert.Contains(db.Server.Lines, l => l.EndsWith(" commit"));
+                JToken wait = db.Member("VipEvaluateWait", new { card_id = "V1" })["lstData"].Single();
+                Assert.Equal(new[] { "游泳课", "早教课" }, wait["itemList"].Select(i => (string)i["item_name"]));
+                Assert.Equal("二店", (string)db.Member("VipEvaluateAlready", new { card_id = "V1" })["lstData"].Single()["branch_name"]);
+                Assert.Equal("5", (string)db.Member("VipEvaluateByServiceDetail", new { card_id = "V1", flow_no = "F0" })["lstData"].Single()["score_env"]);
+                Assert.Equal("4", (string)db.Member("VipEvaluateByItemDetail", new { card_id = "V1", flow_no = "F0" })["lstData"].Single()["score"]);
+                JToken ser = db.Member("SalemanLookSerEvaluate", new { oper_id = "S1" })["lstData"].Single();
+                Assert.Equal("张三", (string)ser["vip_name"]);
+                Assert.Equal("奶粉", (string)ser["item_saleman"].Single()["item_name"]);
+                Assert.Equal("3", (string)db.Member("SalemanLookItemEvaluate", new { oper_id = "S1" })["lstData"].Single()["score"]);
+            }
+        }
+
+        [Fact]
+        public void Member_analysis()
+        {
+            using (PosDb db = new PosDb("MD16",
+                PosDb.Proc("pr_vip_info_condition_new", "card_id varchar(10), vip_name varchar(20), sale_amt decimal(12,2), code_name varchar(20)", "'V1', '张三', 880, '奶粉'", "'V1', '张三', 880, '尿裤'"),
+                PosDb.Proc("pr_vip_structure_age_query", "cond_id varchar(5), cond_name varchar(20), vip_num integer", "'1', '0-1岁', 12"),
+                PosDb.Proc("pr_vip_structure_age_query_detail", "cond_type varchar(5), card_id varchar(10), vip_name varchar(20)", "'1', 'V2', '李四'"),
+                PosDb.Proc("pr_wxsf_baby_birthday_ranking_new", "oper_id varchar(10), card_id varchar(10), day_num integer", "'S1', 'V1', 3"),
+                PosDb.Proc("pr_vip_saleman_report", "sale_man varchar(10), sale_name varchar(20), vip_new decimal(9,2)", "'S1', '王敏', 7"),
+                PosDb.Proc("pr_vip_sturcture_detail", "code_id varchar(5), card_id varchar(10), mobile varchar(20)", "'N', 'V3', '13700000003'"),
+                PosDb.Proc("pr_wxsf_statics_data", "oper_id varchar(10), vip_money_1 decimal(12,2)", "'S1', 1234.5"),
+                PosDb.Proc("pr_wxsf_vip_course", "card_id varchar(10), gift_type_name varchar(20), diff_day integer", "'V1', '生日券', 15"),
+                PosDb.Proc("pr_wxsf_vip_sale_detail", "card_id varchar(10), item_name varchar(20), sale_money decimal(12,2)", "'V1', '奶粉', 299"),
+                PosDb.Proc("pr_wxsf_vip_sale_cls", "card_id varchar(10), item_clsno varchar(5), item_clsname varchar(20)", "'V1', '01', '奶粉类'"),
+                PosDb.Proc("pr_wxsf_vip_sale_flow", "card_id varchar(10), flow_no varchar(10), real_amt decimal(12,2), item_name varchar(20), sale_qty decimal(9,2)", "'V1', 'F1', 344, '奶粉', 1", "'V1', 'F1', 344, '湿巾', 3"),
+                PosDb.Proc("pr_wxsf_vip_rank_info_new", "card_id varchar(10), vip_name varchar(20), sale_money decimal(12,2)", "'V1', '张三', 6800")))
+            {
+                Assert.Equal("奶粉,尿裤", (string)db.Member("MyVipQuery", new { card_id = "V1", pageindex = 1, pagesize = 10 })["lstData"].Single()["code_name"]);
+                Assert.Equal(12, (int)db.Member("BabyAgeStruct", new { sale_man = "S1" })["lstData"].Single()["vip_num"]);
+                Assert.Equal("李四", (string)db.Member("VipBabyAgeStructDetail", new { cond_type = "1" })["lstData"].Single()["vip_name"]);
+                Assert.Equal(3, (int)db.Member("BabybirthdayRanking", new { oper_id = "S1", pageindex = 1, pagesize = 10 })["lstData"].Single()["day_num"]);
+                Assert.Equal(7m, (decimal)db.Member("VipStruct", new { sale_man = "S1" })["lstData"].Single()["vip_new"]);
+                Assert.Equal("13700000003", (string)db.Member("VipStructDetail", new { code_id = "N" })["lstData"].Single()["mobile"]);
+                Assert.Equal(1234.5m, (decimal)db.Member("VipMonthCompare", new { oper_id = "S1" })["lstData"].Single()["vip_money_1"]);
+                Assert.Equal(15, (int)db.Member("VipCourse", new { card_id = "V1" })["lstData"].Single()["diff_day"]);
+                Assert.Equal(299m, (decimal)db.Member("VipSaleDetailQuery", new { card_id = "V1" })["lstData"].Single()["sale_money"]);
+                Assert.Equal("奶粉类", (string)db.Member("VipSaleSituationQuery", new { card_id = "V1" })["lstData"].Single()["item_clsname"]);
+                JToken flow = db.Member("GetVipSaleFlow", new { card_id = "V1" })["lstData"].Single();
+                Assert.Equal(344m, (decimal)flow["real_amt"]);
+                Assert.Equal(new[] { "奶粉", "湿巾" }, flow["lstDetail"].Select(d => (string)d["item_name"]));
+                Assert.Equal(6800m, (decimal)db.Member("GetVipSaleRanking", new { card_id = "V1", pageindex = 1, pagesize = 10 })["lstData"].Single()["sale_money"]);
+            }
+        }
+
+        [Fact]
         public void Branch_sales()
         {
             using (PosDb db = new PosDb("MD17",

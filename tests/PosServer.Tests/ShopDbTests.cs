@@ -70,7 +70,7 @@ namespace PosServer.Tests
                 IssO2O.InitSucess = false;
                 Assert.False(BLL.BLL.Isso2oInit(ConfigBll.SelectCfg("SDL").Rows[0]));
                 Assert.False(IssO2O.InitSucess);
-                Assert.Contains(db.Server.Lines, l => l.StartsWith(IssO2O.spdid + " batch select " + IssO2O.spdid + " as ID") || l == IssO2O.spdid + " batch select @@spid as ID");
+                Assert.Contains(IssO2O.spdid + " batch select @@spid as ID", db.Server.Lines);
             }
         }
     }
