@@ -8,6 +8,7 @@ using System.Text;
 using BossHelper_autouregServer;
 using Newtonsoft.Json.Linq;
 using PosServer.BLL;
+using PosServer.DAL;
 using PosServer.Model;
 using Xunit;
 
@@ -122,6 +123,27 @@ namespace PosServer.Tests
             Assert.Equal(120m, Balance("V001"));
             Assert.Equal(new[] { "S00011", "T00010" }, OrderChecks());
             Assert.Equal(2, db.Lines.Count(l => l.Contains(" exec pr_wxsf_member_charge_write_mid ")));
+        }
+
+        [Fact]
+        public void Repeated_order_is_answered_as_done_without_a_second_charge()
+        {
+            Assert.Equal(1, (int)Charge("0", "T0005", "V001", "10", "o-1")["Code"]);
+            JObject again = Charge("0", "T0005", "V001", "10", "o-1");
+            Assert.True(1 == (int)again["Code"], again.ToString());
+            Assert.Equal(60m, Balance("V001"));
+            Assert.Equal(new[] { "T00050" }, OrderChecks());
+        }
+
+        [Fact]
+        public void Rolled_back_transaction_leaves_no_row()
+        {
+            DbUtility dbUtility = new DbUtility(BLL.BLL.GetConStr(Shop, true, Auth));
+            Trans tran = new Trans(dbUtility.connection);
+            System.Data.Common.DbCommand cmd = dbUtility.GetSqlStringCommond("insert into wsd_orderno_check values('R1')");
+            Assert.Equal(1, dbUtility.ExecuteNonQuery(cmd, tran));
+            tran.RollBack();
+            Assert.Empty(OrderChecks());
         }
 
         [Fact]
