@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -21,32 +19,29 @@ namespace PosServer.Tests
     /// </summary>
     public class MemberCloudTests : IDisposable
     {
-        const string Shop = "MC1", Auth = "AUTH-MC1";
+        const string Shop = "MC1";
         static readonly RSACryptoServiceProvider Key = new RSACryptoServiceProvider(1024);
-        readonly string dbFile, stateFile = Path.GetTempFileName();
-        readonly StandIn cloud, db;
+        readonly string stateFile = Path.GetTempFileName();
+        readonly StandIn cloud;
+        readonly PosDb db;
 
         public MemberCloudTests()
         {
-            int cloudPort = TestSupport.FreePort(), dbPort = TestSupport.FreePort();
+            int cloudPort = TestSupport.FreePort();
             File.WriteAllText(stateFile, JArray.FromObject(new[] { new {
                 merchantId = 1001, key = "0123456789abcdef", offset = "fedcba9876543210",
                 levels = new[] { new { levelNo = "wx", levelName = "微信会员", preferentialWay = 2, preferentialDiscount = 95, isDefault = true } },
                 cards = new object[] {
                     new { cardNo = "V001", mobile = "13800000001", memberName = "张三", levelNo = "wx", openIds = new[] { "o-1" }, balance = 5000 },
                     new { cardNo = "V002", mobile = "13800000002", memberName = "李四", levelNo = "wx", openIds = new string[0], balance = 0 } } } }).ToString());
-            dbFile = TestSupport.NewSqlite(
+            cloud = TestSupport.Start("MemberCloud.exe", cloudPort.ToString(), stateFile);
+            db = new PosDb(Shop,
                 "create table t_sys_system (sys_var_id text, sys_var_value text)",
                 "insert into t_sys_system values ('merchantId','1001'), ('merchantKey_third','0123456789abcdef'), ('privateSecretOffset_third','fedcba9876543210'), ('g_branch_no','0001'), " +
                 "('VipUrl','" + PosServer.BLL.AppContext.DESEncrypt("http://127.0.0.1:" + cloudPort, "") + "')",
-                "create table sysobjects (id integer, name text, type text)",
-                "create table syscolumns (id integer, name text)",
-                "insert into sysobjects values (1, 'wsd_orderno_check', 'U')",
+                "insert into sysobjects (name, type) values ('wsd_orderno_check', 'U')",
                 "create table wsd_orderno_check (orderno text)",
                 "create unique index IX_wsd_orderno on wsd_orderno_check (orderno)");
-            cloud = TestSupport.Start("MemberCloud.exe", cloudPort.ToString(), stateFile);
-            db = TestSupport.Start("PosDbServer.exe", dbPort.ToString(), dbFile);
-            TestSupport.AddShop(Shop, Auth, dbPort);
             // MyShop.Active stores modn and pub_key (the .NET XML private key that RsaHelper reads) this way.
             ConfigBll.UpdateCfgAuthCode(new wxsfcfg { shop_user_id = "u" + Shop, shop_id = Shop, active = "1", modn = "m", pub_key = Key.ToXmlString(true) });
             Program.InitShops();
@@ -56,10 +51,7 @@ namespace PosServer.Tests
         {
             cloud.Dispose();
             db.Dispose();
-            ConfigBll.DelCfg(Shop);
-            Member_Yun.MerchantId = 0;
             File.Delete(stateFile);
-            File.Delete(dbFile);
         }
 
         static string Rsa(params string[] lines)
@@ -67,34 +59,25 @@ namespace PosServer.Tests
             return Convert.ToBase64String(Key.Encrypt(Encoding.UTF8.GetBytes(string.Join("\n", lines)), false));
         }
 
-        static JObject Call(string method, object data)
+        JObject Call(string method, object data)
         {
-            return TestSupport.Call("Member_Yun", method, TestSupport.Request(Shop, Auth, data));
+            return db.Call("Member_Yun", method, data);
         }
 
-        static JObject Charge(string operType, string flowNo, string cardId, string amt, string openId)
+        JObject Charge(string operType, string flowNo, string cardId, string amt, string openId)
         {
             return Call("Charge", new { oper_type = operType, request_data = Rsa(flowNo, cardId, amt, openId, "W" + flowNo, "") });
         }
 
-        static decimal Balance(string cardId)
+        decimal Balance(string cardId)
         {
             return (decimal)Call("BalanceQuery", new { card_id = cardId })["Data"]["balance"];
         }
 
         string[] OrderChecks()
         {
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile))
-            using (SQLiteCommand cmd = new SQLiteCommand("select orderno from wsd_orderno_check order by orderno", conn))
-            {
-                conn.Open();
-                List<string> rows = new List<string>();
-                using (SQLiteDataReader r = cmd.ExecuteReader())
-                {
-                    while (r.Read()) rows.Add(r.GetString(0));
-                }
-                return rows.ToArray();
-            }
+            object list = db.Scalar("select group_concat(orderno) from (select orderno from wsd_orderno_check order by orderno)");
+            return list is string ? ((string)list).Split(',') : new string[0];
         }
 
         [Fact]
@@ -122,7 +105,7 @@ namespace PosServer.Tests
             Assert.True(1 == (int)spend["Code"], spend.ToString());
             Assert.Equal(120m, Balance("V001"));
             Assert.Equal(new[] { "S00011", "T00010" }, OrderChecks());
-            Assert.Equal(2, db.Lines.Count(l => l.Contains(" exec pr_wxsf_member_charge_write_mid ")));
+            Assert.Equal(2, db.Server.Lines.Count(l => l.Contains(" exec pr_wxsf_member_charge_write_mid ")));
         }
 
         [Fact]
@@ -138,7 +121,7 @@ namespace PosServer.Tests
         [Fact]
         public void Rolled_back_transaction_leaves_no_row()
         {
-            DbUtility dbUtility = new DbUtility(BLL.BLL.GetConStr(Shop, true, Auth));
+            DbUtility dbUtility = new DbUtility(BLL.BLL.GetConStr(Shop, true, PosDb.Auth));
             Trans tran = new Trans(dbUtility.connection);
             System.Data.Common.DbCommand cmd = dbUtility.GetSqlStringCommond("insert into wsd_orderno_check values('R1')");
             Assert.Equal(1, dbUtility.ExecuteNonQuery(cmd, tran));
@@ -190,18 +173,13 @@ namespace PosServer.Tests
         [Fact]
         public void With_merchant_id_0_the_handlers_answer_without_a_call()
         {
-            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + dbFile))
-            using (SQLiteCommand cmd = new SQLiteCommand("update t_sys_system set sys_var_value = '0' where sys_var_id = 'merchantId'", conn))
-            {
-                conn.Open();
-                cmd.ExecuteNonQuery();
-            }
+            db.Scalar("update t_sys_system set sys_var_value = '0' where sys_var_id = 'merchantId'");
             Program.InitShops();
             int before = cloud.Lines.Count;
 
             JObject topUp = Charge("0", "T0003", "V001", "10", "o-1");
             Assert.Equal("此会员未注册或未绑定", (string)topUp["Message"]);
-            Assert.Null(new ServiceContainer().GetServiceResult("Member_Yun", "PointQuery", JToken.FromObject(TestSupport.Request(Shop, Auth, new { card_id = "V001" }))));
+            Assert.Null(new ServiceContainer().GetServiceResult("Member_Yun", "PointQuery", JToken.FromObject(TestSupport.Request(Shop, PosDb.Auth, new { card_id = "V001" }))));
             Assert.Equal(before, cloud.Lines.Count);
         }
     }
