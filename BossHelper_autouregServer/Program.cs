@@ -76,7 +76,7 @@ namespace BossHelper_autouregServer
         }
 
         /// <summary>
-        /// 每个门店：IssO2O 初始化、会员云参数读取；失败只记日志
+        /// 每个门店：会员云参数读取；失败只记日志（不做 IssO2O 初始化，见 README）
         /// </summary>
         public static void InitShops()
         {
@@ -84,14 +84,6 @@ namespace BossHelper_autouregServer
             foreach (DataRow dr in dt.Rows)
             {
                 string shopId = dr["shop_id"].ToString();
-                try
-                {
-                    BLL.Isso2oInit(dr);
-                }
-                catch (Exception ex)
-                {
-                    GLog.WriteLog(shopId, "Isso2oInit: " + ex.Message);
-                }
                 try
                 {
                     new Member_Yun().InitSystem(shopId);

@@ -365,7 +365,7 @@ namespace PosServer.BLL {
                                     var sql = @"select amt from wxsf_member_save_list where flow_no=@flow_no";
                                     var cmd = dbUtility.GetSqlStringCommond(sql);
                                     dbUtility.AddInParameter(cmd, "@flow_no", DbType.String, req.Data.flow_no);
-                                    var amtJf = SIString.TryLong(dbUtility.ExecuteScalar(cmd, dbTran)) * 100;
+                                    var amtJf = (SIString.TryDec(dbUtility.ExecuteScalar(cmd, dbTran)) * 100).TryLong();
                                     var sqlBr =
                                         "select isnull(branch_no,dbo.fn_gethq()) from wxsf_member_save_list where flow_no=@flow_no";
                                     var cmdBr = dbUtility.GetSqlStringCommond(sqlBr);

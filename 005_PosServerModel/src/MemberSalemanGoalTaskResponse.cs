@@ -4,13 +4,14 @@ using System.Runtime.Serialization;
 namespace PosServer.Model
 {
     /// <summary>
-    /// Property has no DataMember, so DataContractSerializer leaves it out.
+    /// The salesperson's goal task, written as lstData.
     /// </summary>
     [Serializable]
     [DataContract]
     public class MemberSalemanGoalTaskResponse
     {
     
+       [DataMember]
        public base_saleman_goal_task lstData { get; set; }
     }
 }

@@ -4,10 +4,9 @@ using System.Runtime.Serialization;
 namespace PosServer.Model
 {
     /// <summary>
-    /// IsReference writes a shared instance once and refers to it by id afterwards. No member is
-    /// required, and amounts, dates and points travel as strings that callers must parse.
+    /// No member is required, and amounts, dates and points travel as strings that callers must parse.
     /// </summary>
-    [DataContract(IsReference = true)]
+    [DataContract]
     [Serializable]
     public class base_t_rm_vip_acclist
     {

@@ -273,7 +273,15 @@ namespace PosDbServer
             sql = Regex.Replace(sql, @"\bisnull\s*\(", "ifnull(", I);
             sql = Regex.Replace(sql, @"@@spid\b", spid.ToString(), I);
             sql = Regex.Replace(sql, @"\bobject_id\s*\(\s*'([^']*)'\s*\)", "(select id from sysobjects where name = '$1')", I);
+            sql = Regex.Replace(sql, @"\b(fn_\w+)\s*\(\s*\)", m => Function(m.Groups[1].Value) ?? m.Value, I);
             return Left(sql);
+        }
+
+        /// <summary>A database function with no arguments: the first column of the first row of the table of its name.</summary>
+        string Function(string name)
+        {
+            ResultSet table = Table(name, new List<Param>());
+            return table == null ? null : "(select \"" + table.Names[0] + "\" from \"" + name + "\" limit 1)";
         }
 
         static string Left(string s)

@@ -149,14 +149,53 @@ namespace PosServer.Tests
         }
 
         [Fact]
-        public void AddPoint_then_PointQuery_shows_the_points()
+        public void ChargeJava_spend_takes_the_flow_amount_with_its_cents_off_the_card()
+        {
+            db.Scalar("create table wxsf_member_save_list (flow_no text, amt decimal(12,2), branch_no text)");
+            db.Scalar("insert into wxsf_member_save_list values ('J0001', 12.50, null)");
+            db.Scalar("create table fn_gethq (branch_no text)");
+            db.Scalar("insert into fn_gethq values ('0009')");
+            JObject spend = Call("ChargeJava", new { oper_type = "1", request_data = DESEncrypt.Encrypt("J0001\nV001\n12.50\no-1\nWJ0001\n") });
+            Assert.True(1 == (int)spend["Code"], spend.ToString());
+            Assert.Equal(37.5m, Balance("V001"));
+        }
+
+        [Fact]
+        public void AddPoint_then_PointQuery_and_PointDetail_show_the_points()
         {
             JObject add = Call("AddPoint", new { request_data = Rsa("V001", "P1", "25") });
             Assert.True(1 == (int)add["Code"], add.ToString());
+            Assert.Equal(1, (int)Call("AddPoint", new { request_data = Rsa("V001", "P2", "10") })["Code"]);
 
             JObject points = Call("PointQuery", new { card_id = "V001" });
-            Assert.Equal(25m, (decimal)points["Data"]["now_acc_num"]);
-            Assert.Equal(25m, (decimal)points["Data"]["acc_num"]);
+            Assert.Equal(35m, (decimal)points["Data"]["now_acc_num"]);
+            Assert.Equal(35m, (decimal)points["Data"]["acc_num"]);
+
+            JObject detail = Call("PointDetail", new { card_id = "V001" });
+            Assert.True(1 == (int)detail["Code"], detail.ToString());
+            Assert.Equal(2, (int)detail["Data"]["total_count"]);
+            Assert.Equal(new[] { "P2", "P1" }, detail["Data"]["lstData"].Select(r => (string)r["flow_no"]));
+            Assert.Equal(new[] { 10m, 25m }, detail["Data"]["lstData"].Select(r => (decimal)r["acc_num"]));
+        }
+
+        [Fact]
+        public void The_start_leaves_the_licence_gate_shut_for_a_sxposv8_shop()
+        {
+            TestSupport.AddShop("MC8", PosDb.Auth, db.Port, "sxposv8");
+            ConfigBll.UpdateCfgAuthCode(new wxsfcfg { shop_user_id = "uMC8", shop_id = "MC8", active = "1", modn = "m", pub_key = "k" });
+            try
+            {
+                IssO2O.InitSucess = false;
+                Program.InitShops();
+                JObject gated = TestSupport.Call("Member_Yun", "BalanceQuery", TestSupport.Request("MC8", PosDb.Auth, new { card_id = "V001" }));
+                Assert.Equal(0, (int)gated["Code"]);
+                Assert.Equal("IssO2O初始化未成功", (string)gated["Message"]);
+                Assert.Equal(50m, Balance("V001"));
+            }
+            finally
+            {
+                ConfigBll.DelCfg("MC8");
+            }
         }
 
         [Fact]

@@ -154,8 +154,10 @@ namespace PosServer.Tests
                 PosDb.Proc("pr_wxsf_visit_type_query", "visit_typeno varchar(5), visit_type varchar(20)", "'01', '电话回访'")))
             {
                 Assert.Equal(4, (int)db.Member("SalemanTalkTask", new { sale_id = "S1" })["lstData"].Single()["finish_num"]);
-                db.Member("SalemanGoalTask", new { oper_id = "S1" }); // its response model leaves lstData out (no DataMember)
-                Assert.Contains(db.Server.Lines, l => l.Contains("exec pr_wxsf_vip_goal_mission @oper_id='S1'"));
+                JToken goal = db.Member("SalemanGoalTask", new { oper_id = "S1" })["lstData"];
+                Assert.Equal(50000m, (decimal)goal["target_data"]);
+                Assert.Equal(21000m, (decimal)goal["goal_data"]);
+                Assert.Equal(3, (int)goal["flow_id"]);
                 Assert.Equal("已到店", (string)db.Member("SalemanGetTaskRegister", new { plan_no = "T1", card_id = "V1" })["lstData"].Single()["talk_result"]);
                 db.Member("SalemanExecuteTask", new { sheet_no = "T1", Sale_id = "S1", Card_id = "V1", Call_type = "1", Status = "1" });
                 Assert.Contains(db.Server.Lines, l => l.Contains("exec pr_wxsf_saleman_task_register") && l.Contains("@d_sheet_no='T1'"));

@@ -60,18 +60,5 @@ namespace PosServer.Tests
                 Assert.DoesNotContain(db.Server.Lines, l => l.Contains("exec pr_bosshelp_get_sys_parameter"));
             }
         }
-
-        [Fact]
-        public void The_licence_stays_in_force_for_a_product_type_that_InitPos_serves()
-        {
-            using (PosDb db = new PosDb("SDL"))
-            {
-                TestSupport.AddShop("SDL", PosDb.Auth, db.Port, "e店通10");
-                IssO2O.InitSucess = false;
-                Assert.False(BLL.BLL.Isso2oInit(ConfigBll.SelectCfg("SDL").Rows[0]));
-                Assert.False(IssO2O.InitSucess);
-                Assert.Contains(IssO2O.spdid + " batch select @@spid as ID", db.Server.Lines);
-            }
-        }
     }
 }
