@@ -209,7 +209,7 @@ namespace JALVINO.Client
 
                         if (ClientBanned != null) ClientBanned(this,new BanEventArgs(clientAdd));
 
-                        // Dispose stops the heartbeat loop but does not close the socket here.
+                        // Dispose stops the heartbeat loop and closes the socket.
                         Dispose();
                         break;
 
@@ -344,6 +344,7 @@ namespace JALVINO.Client
                     SocketLogger.Error("Dispose中，心跳线程终止失败：" + ex.Message, null);
                 }
             }
+            _evmetorClient.Close();
         }
     }
 

@@ -87,5 +87,11 @@ namespace SuperSocket.ClientEngine
         {
             session.Send(segment);
         }
+
+        public void Close()
+        {
+            AsyncTcpSession s = session;
+            if (s != null) s.Close();
+        }
     }
 }
