@@ -541,8 +541,8 @@ namespace PosServer.BLL
                         
 
                         // The cloud post has already succeeded at this point. If the local status
-                        // update then fails, the local transaction is rolled back while the cloud
-                        // record stays.
+                        // update then fails, the local transaction is still committed so the
+                        // order number check row stays and a retry does not post again.
                         if (reVipDataInfo != null && reVipDataInfo.returnCode == 1000)
                         {
                             //流水、卡号、
@@ -556,7 +556,7 @@ namespace PosServer.BLL
                                 {
                                     GLog.WriteLog(req.ShopID, string.Format("云会员-微信储值卡充值更新微商店订单状态失败:卡号{0},门店{1},{2}{3}", req.Data.card_id, BranchNo, reVipDataInfo.returnCode, reVipDataInfo.message));
                                 }
-                                if (servTran != null && servTran.DbConnection != null) servTran.RollBack();
+                                if (servTran != null && servTran.DbConnection != null) servTran.Commit();
                                 response.Code = Codes.FAILED;
                                 if (req.Data.oper_type == "1")
                                 {
