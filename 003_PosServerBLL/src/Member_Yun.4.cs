@@ -421,7 +421,10 @@ namespace PosServer.BLL
                                             catch
                                             {
                                                 GLog.WriteLog(req.ShopID, "充值时无法解析余额,shopid:" + req.ShopID + "cardid:" + req.Data.card_id);
-
+                                                response.Code = Codes.FAILED;
+                                                response.Message = "无法取得会员卡余额";
+                                                trans.RollBack();
+                                                goto Response;
                                             }
 
                                         }
@@ -514,7 +517,10 @@ namespace PosServer.BLL
                                             catch
                                             {
                                                 GLog.WriteLog(req.ShopID, "充值时无法解析余额,shopid:" + req.ShopID + "cardid:" + req.Data.card_id);
-
+                                                response.Code = Codes.FAILED;
+                                                response.Message = "无法取得会员卡余额";
+                                                trans.RollBack();
+                                                goto Response;
                                             }
 
                                         }
