@@ -32,11 +32,12 @@ namespace PosServer.BLL
                 return null;
             }
 
-            // The response always reports SUCCESS, even when the cloud call fails or throws. In
-            // that case data stays empty, with no total and a null list.
+            // The response reports FAILED when the cloud call fails or throws. In those cases data
+            // stays empty, with no total and a null list.
             Response<MemberPointDetailResponse> rsp = new Response<MemberPointDetailResponse>();
 
             MemberPointDetailResponse data = new MemberPointDetailResponse();
+            bool failed = false;
             try
             {
                 var req = request as Request<MemberPointDetailRequest>;
@@ -103,27 +104,31 @@ namespace PosServer.BLL
                
           
                 
-                // Any returnCode other than 1000 is only logged. The caller still gets SUCCESS
-                // with an empty list.
+                // Any returnCode other than 1000 is logged and answered as FAILED with the
+                // cloud's message.
                 if (reScoredOrderQueryVO != null && reScoredOrderQueryVO.returnCode != 1000) // "code":1000 云 代表成功
                 {
                     GLog.WriteLog(MerchantId.ToString(), string.Format("云会员-查询会员积分失败:卡号{0},门店{1},{2}{3}", req.Data.card_id, BranchNo, reScoredOrderQueryVO.returnCode, reScoredOrderQueryVO.message));
+                    failed = true;
+                    rsp.Message = reScoredOrderQueryVO.message;
                 }
-                // This placeholder message is not copied into rsp. Only the log records the
-                // failure.
                 if (reScoredOrderQueryVO == null)
                 {
                     reScoredOrderQueryVO = new ReScoredOrderQueryVO() { message = "云会员地址连接不上，请稍后重试！" };
                     GLog.WriteLog("云会员地址连接不上，请稍后重试！", null);
+                    failed = true;
+                    rsp.Message = reScoredOrderQueryVO.message;
                 }
 
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and swallowed so that a JSON body is still returned.
+                // Exceptions are logged and reported as FAILED so that a JSON body is still returned.
                 GLog.WriteLog(MerchantId.ToString(), ex.Message);
+                failed = true;
+                rsp.Message = ex.Message;
             }
-            rsp.Code = Codes.SUCCESS;
+            rsp.Code = failed ? Codes.FAILED : Codes.SUCCESS;
             rsp.Data = data;
 
             // DataContractJsonSerializer writes rsp according to its data-contract attributes. The
@@ -350,6 +355,7 @@ namespace PosServer.BLL
 
             Response<MemberSaveDetailResponse> rsp = new Response<MemberSaveDetailResponse>();
             MemberSaveDetailResponse data = new MemberSaveDetailResponse();
+            bool failed = false;
 
             try
             {
@@ -415,26 +421,31 @@ namespace PosServer.BLL
 
                         }
                 }
-                // A non-1000 returnCode is only logged. The caller still receives SUCCESS with an
-                // empty list.
+                // A non-1000 returnCode is logged and answered as FAILED with the cloud's message.
                 if (reFinanceOrderQueryVO != null && reFinanceOrderQueryVO.returnCode != 1000) // "code":1000 云 代表成功
                 {
                     GLog.WriteLog(string.Format("云会员-查询会员储值失败:卡号{0},门店{1},{2}{3}", req.Data.card_id, BranchNo, reFinanceOrderQueryVO.returnCode, reFinanceOrderQueryVO.message), null);
+                    failed = true;
+                    rsp.Message = reFinanceOrderQueryVO.message;
                 }
                 if (reFinanceOrderQueryVO == null)
                 {
                     reFinanceOrderQueryVO = new ReFinanceOrderQueryVO() { message = "云会员地址连接不上，请稍后重试！" };
                     GLog.WriteLog("云会员地址连接不上，请稍后重试！", null);
+                    failed = true;
+                    rsp.Message = reFinanceOrderQueryVO.message;
                 }
 
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and swallowed. The response below still reports SUCCESS
-                // with whatever data was filled.
+                // Exceptions are logged. The response below reports FAILED with the exception
+                // message.
                 GLog.WriteLog(MerchantId.ToString(), ex.Message);
+                failed = true;
+                rsp.Message = ex.Message;
             }
-            rsp.Code = Codes.SUCCESS;
+            rsp.Code = failed ? Codes.FAILED : Codes.SUCCESS;
             rsp.Data = data;
 
 
