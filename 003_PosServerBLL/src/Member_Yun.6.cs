@@ -196,6 +196,7 @@ namespace PosServer.BLL
                 string.IsNullOrEmpty(req.ShopID.Trim())) throw new Exception("no shopid");
             DataTable vipGoodInfo = Member_Yun.GetMemberInfo(BLL.GetConStr(req.ShopID, true, req.AuthCode), "1", "", "","");
             reqData.lstData = new List<base_t_rm_vip_good>();
+            if (vipGoodInfo != null)
             foreach (DataRow dr in vipGoodInfo.Rows)
             {
                 base_t_rm_vip_good vipGood = this.RowToVipGift(dr);
@@ -293,7 +294,7 @@ namespace PosServer.BLL
                                 if (branchConfig != null && branchConfig.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7")
                                 {
                                     dCashsum = SIString.TryDec(IssO2O.AmountDecrypt2019(strsource,
-                                        branchConfig.Rows[0]["db_name"].ToString(), cash_sum.Rows[0]["residual_amt"].ToString()));
+                                        branchConfig.Rows[0]["db_name"].ToString(), cash_sum.Rows[0]["balance"].ToString()));
                                 }
                                 else
                                 {
@@ -386,7 +387,7 @@ namespace PosServer.BLL
                                 if (branchConfig != null && branchConfig.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7")
                                 {
                                     dCashsum = SIString.TryDec(IssO2O.AmountDecrypt2019(strsource,
-                                        branchConfig.Rows[0]["db_name"].ToString(), cash_sum.Rows[0]["residual_amt"].ToString()));
+                                        branchConfig.Rows[0]["db_name"].ToString(), cash_sum.Rows[0]["balance"].ToString()));
                                 }
                                 else
                                 {
