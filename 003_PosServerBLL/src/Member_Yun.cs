@@ -280,7 +280,7 @@ namespace PosServer.BLL
                 }
             }
             else
-                vip.type_no = "wx";
+                vip.type_no = vipType;
 
             #region 添加或绑定会员
             try
