@@ -189,8 +189,16 @@ namespace PosServer.DAL
                 cmd.CommandTimeout = 10;
                 // CloseConnection makes closing the reader close the shared connection. The caller
                 // must dispose the reader before this instance runs another command.
-                DbDataReader dbDataReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                return dbDataReader;
+                try
+                {
+                    DbDataReader dbDataReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    return dbDataReader;
+                }
+                catch
+                {
+                    cmd.Connection.Close();
+                    throw;
+                }
             }
             catch (Exception e)
             {
@@ -215,9 +223,15 @@ namespace PosServer.DAL
             {
                 cmd.Connection.Open();
                 cmd.CommandTimeout = 10;
-                int r = cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
-                return r;
+                try
+                {
+                    int r = cmd.ExecuteNonQuery();
+                    return r;
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
             catch (Exception e)
             {
@@ -241,9 +255,15 @@ namespace PosServer.DAL
             {
                 cmd.Connection.Open();
                 cmd.CommandTimeout = 10;
-                object r = cmd.ExecuteScalar();
-                cmd.Connection.Close();
-                return r;
+                try
+                {
+                    object r = cmd.ExecuteScalar();
+                    return r;
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                }
             }
             catch (Exception e)
             {
