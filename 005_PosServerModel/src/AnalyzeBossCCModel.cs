@@ -24,9 +24,11 @@ namespace PosServer.Model
         private DateTime _startTime = DateTime.MinValue;
         private DateTime _endTime = DateTime.MinValue;
 
+        [DataMember]
         public string Code { get; set; }
 
 
+        [DataMember]
         public string BranchCode { get; set; }
         public string StartTime
         {
@@ -42,6 +44,7 @@ namespace PosServer.Model
         }
 
 
+        [DataMember]
         public DateTime StartDate
         {
             get { return _startTime; }
@@ -49,6 +52,7 @@ namespace PosServer.Model
             // For example, 14:20:35.500 becomes 00:00:00.
             set { _startTime = value.Date; }
         }
+        [DataMember]
         public DateTime EndDate
         {
             get { return _endTime; }
@@ -61,11 +65,15 @@ namespace PosServer.Model
 
 
 
+        [DataMember]
         public int PageIndex { get; set; }
 
+        [DataMember]
         public int PageSize { get; set; }
+        [DataMember]
         public string OrderBy { get; set; }
 
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 
@@ -73,11 +81,13 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetVipData2Response
     {
+        [DataMember]
         public long Total { get; set; }
 
         /// <summary>
         /// Stays null until assigned, since nothing here creates the list.
         /// </summary>
+        [DataMember]
         public List<AnalyzeVipDetail> lstData { get; set; }
     }
 
