@@ -45,8 +45,11 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetBackDishReportDataRequest
     {
+        [DataMember]
         public string branchNo { get; set; }
+        [DataMember]
         public int pageIndex { get; set; }
+        [DataMember]
         public int pageSize { get; set; }
     }
     /// <summary>
@@ -56,7 +59,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetBackDishReportDataResponse
     {
+        [DataMember]
         public int Total { get; set; }
+        [DataMember]
         public List<BackDishModel> lstData { get; set; }
     }
 
@@ -70,8 +75,11 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetDiscountQueryDataRequest
     {
+        [DataMember]
         public string branchNo { get; set; }
+        [DataMember]
         public int pageIndex { get; set; }
+        [DataMember]
         public int pageSize { get; set; }
     }
     /// <summary>
@@ -81,7 +89,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetDiscountQueryDataResponse
     {
+        [DataMember]
         public int Total { get; set; }
+        [DataMember]
         public List<DiscountDataModel> lstData { get; set; }
     }
 
