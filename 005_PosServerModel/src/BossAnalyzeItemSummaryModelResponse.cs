@@ -14,10 +14,12 @@ namespace PosServer.Model
         /// <summary>
         /// 总页数
         /// </summary>
+        [DataMember]
         public long Total { get; set; }
         /// <summary>
         /// 实结明细数据
         /// </summary>
+        [DataMember]
         public List<AnalyzeItemDetail> lstData { get; set; }
     }
 
@@ -31,19 +33,23 @@ namespace PosServer.Model
         /// <summary>
         /// 日期
         /// </summary>
+        [DataMember]
         public DateTime Date { get; set; }
         /// <summary>
         /// 营业数量
         /// </summary>
+        [DataMember]
         public double Qty { get; set; }
         /// <summary>
         /// 营业额(实际销售总额)
         /// </summary>
+        [DataMember]
         public double Amt { get; set; }
         /// <summary>
         /// 原价总额
         /// </summary>
 
+        [DataMember]
         public double GrossAmt { get; set; }
     }
 }
