@@ -12,6 +12,7 @@ namespace PosServer.Model
         /// <summary>
         /// 汇总数据
         /// </summary>
+        [DataMember]
         public AnalyzeTodayModel Data { get; set; }
     }
 }
