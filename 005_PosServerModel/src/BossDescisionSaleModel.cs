@@ -9,9 +9,9 @@ namespace PosServer.Model
     public class BossDescisionSaleModelRequest
     {
         private string _code;
-        public string Code { get { return _code; } set { _code = value; } }
+        [DataMember] public string Code { get { return _code; } set { _code = value; } }
         private string _branchCode;
-        public string BranchCode { get { return _branchCode; } set { _branchCode = value; } }
+        [DataMember] public string BranchCode { get { return _branchCode; } set { _branchCode = value; } }
         private DateTime _startTime = DateTime.MinValue;
         private DateTime _endTime = DateTime.MinValue;
         /// <summary>
@@ -22,20 +22,20 @@ namespace PosServer.Model
         /// <summary>
         /// Keeps only the date, so the range begins at 00:00:00.
         /// </summary>
-        public DateTime StartDate { get { return _startTime; } set { _startTime = value.Date; } }
+        [DataMember] public DateTime StartDate { get { return _startTime; } set { _startTime = value.Date; } }
         /// <summary>
         /// Becomes 23:59:59 of the given day with Kind Unspecified, making the end bound inclusive
         /// to the second.
         /// </summary>
-        public DateTime EndDate { get { return _endTime; } set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); } }
+        [DataMember] public DateTime EndDate { get { return _endTime; } set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); } }
         private int _pageIndex;
-        public int PageIndex { get { return _pageIndex; } set { _pageIndex = value; } }
+        [DataMember] public int PageIndex { get { return _pageIndex; } set { _pageIndex = value; } }
         private int _pageSize;
-        public int PageSize { get { return _pageSize; } set { _pageSize = value; } }
+        [DataMember] public int PageSize { get { return _pageSize; } set { _pageSize = value; } }
         private string _orderBy;
-        public string OrderBy { get { return _orderBy; } set { _orderBy = value; } }
+        [DataMember] public string OrderBy { get { return _orderBy; } set { _orderBy = value; } }
         private string _operatorCode;
-        public string OperatorCode { get { return _operatorCode; } set { _operatorCode = value; } }
+        [DataMember] public string OperatorCode { get { return _operatorCode; } set { _operatorCode = value; } }
     }
 
     [Serializable]
@@ -48,11 +48,13 @@ namespace PosServer.Model
         /// <summary>
         /// Set independently of lstData; nothing here keeps it equal to lstData.Count.
         /// </summary>
+        [DataMember]
         public long Total
         {
             get { return _total; }
             set { _total = value; }
         }
+        [DataMember]
         public List<DescisionSaleDetail> lstData
         {
             get { return _lstData; }
