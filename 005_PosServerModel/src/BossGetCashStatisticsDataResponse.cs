@@ -11,10 +11,12 @@ namespace PosServer.Model
         /// <summary>
         /// 快捷支付统计
         /// </summary>
+        [System.Runtime.Serialization.DataMember]
         public PieModel pie { get; set; }
         /// <summary>
         /// 快捷支付方式
         /// </summary>
+        [System.Runtime.Serialization.DataMember]
         public BarModel bar { get; set; }
     }
 
