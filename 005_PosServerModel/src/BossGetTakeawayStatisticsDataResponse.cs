@@ -10,7 +10,9 @@ namespace PosServer.Model
     [System.Runtime.Serialization.DataContract]
     public class BossGetTakeawayStatisticsDataResponse
     {
+        [System.Runtime.Serialization.DataMember]
         public PieModel pie { get; set; }
+        [System.Runtime.Serialization.DataMember]
         public BarModel bar { get; set; }
     }
 }
