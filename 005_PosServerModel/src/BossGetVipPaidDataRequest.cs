@@ -8,6 +8,7 @@ namespace PosServer.Model
     {
         //店铺编号
         private string _Code;
+        [DataMember]
         public string Code
         {
             get { return _Code; }
@@ -15,6 +16,7 @@ namespace PosServer.Model
         }
         //分店编号
         private string _branchCode;
+        [DataMember]
         public string BranchCode
         {
             get { return _branchCode; }
@@ -37,6 +39,7 @@ namespace PosServer.Model
             get { return _endTime.ToString("yyyy-MM-dd HH:mm:ss"); }
         }
         //开始时间
+        [DataMember]
         public DateTime StartDate
         {
             get
@@ -52,6 +55,7 @@ namespace PosServer.Model
             }
         }
         //结束时间
+        [DataMember]
         public DateTime EndDate
         {
             get
@@ -68,6 +72,7 @@ namespace PosServer.Model
         }
         //页码
         private int _PageIndex;
+        [DataMember]
         public int PageIndex
         {
             get { return _PageIndex; }
@@ -75,6 +80,7 @@ namespace PosServer.Model
         }
         //每页记录数
         private int _PageSize;
+        [DataMember]
         public int PageSize
         {
             get { return _PageSize; }
@@ -82,6 +88,7 @@ namespace PosServer.Model
         }
         //排序
         private string _OrderBy;
+        [DataMember]
         public string OrderBy
         {
             get { return _OrderBy; }
@@ -89,6 +96,7 @@ namespace PosServer.Model
         }
         //操作人员编号
         private string _operatorCode;
+        [DataMember]
         public string OperatorCode
         {
             get { return _operatorCode; }
