@@ -8,8 +8,10 @@ namespace PosServer.Model
     public class BossMonitorBusinessDataModelRequest
     {
         private string _code;
+        [DataMember]
         public string Code{ get { return _code; } set { _code = value; } }
         private string _branchCode;
+        [DataMember]
         public string BranchCode { get { return _branchCode; } set { _branchCode = value; } }
         private System.DateTime _startTime = System.DateTime.MinValue;
         private System.DateTime _endTime = System.DateTime.MinValue;
@@ -22,15 +24,21 @@ namespace PosServer.Model
         /// Keeps only the date; EndDate below is moved to 23:59:59 of its day with Kind
         /// Unspecified.
         /// </summary>
+        [DataMember]
         public System.DateTime StartDate { get { return _startTime; } set { _startTime = value.Date; } }
+        [DataMember]
         public System.DateTime EndDate { get { return _endTime; } set { _endTime = new System.DateTime(value.Year,value.Month,value.Day,23,59,59); } }
         private int _pageIndex;
+        [DataMember]
         public int PageIndex { get { return _pageIndex; } set { _pageIndex = value; } }
         private int _pageSize;
+        [DataMember]
         public int PageSize { get { return _pageSize; } set { _pageSize = value; } }
         private string _orderBy;
+        [DataMember]
         public string OrderBy { get { return _orderBy; } set { _orderBy = value; } }
         private string _operatorCode;
+        [DataMember]
         public string OperatorCode { get { return _operatorCode; } set { _operatorCode = value; } }
     }
 
@@ -44,6 +52,7 @@ namespace PosServer.Model
         /// </summary>
         private MonitorBusinessDataModel _data;
         
+        [DataMember]
         public MonitorBusinessDataModel Data
         {
             get{ return _data;}
