@@ -16,16 +16,19 @@ namespace PosServer.Model
         /// BranchCode, OperatorCode and Code are plain strings, null until set; no value of Code is
         /// checked here.
         /// </summary>
+        [DataMember]
         public string BranchCode
         {
             get { return _branchCode; }
             set { _branchCode = value; }
         }
+        [DataMember]
         public string OperatorCode
         {
             get { return _operatorCode; }
             set { _operatorCode = value; }
         }
+        [DataMember]
         public string Code
         {
             get { return _code; }
