@@ -11,6 +11,7 @@ namespace PosServer.Model
         /// 
         /// </summary>
         /// <returns>参数1:分店，参数2：流水号，参数3：商品</returns>
+        [DataMember]
         public string parms { get; set; }
     }
 }
