@@ -4,12 +4,13 @@ using System.Runtime.Serialization;
 namespace PosServer.Model
 {
     /// <summary>
-    /// Property has no DataMember, so DataContractSerializer leaves it out.
+    /// Property has DataMember, so DataContractSerializer includes it.
     /// </summary>
     [Serializable]
     [DataContract]
     public class MemberSalemanExecuteTaskResponse
     {
+          [DataMember]
           public base_salamn_write_task lstData { get; set; }
     }
 }
