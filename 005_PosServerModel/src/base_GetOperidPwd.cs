@@ -4,15 +4,18 @@ using System.Runtime.Serialization;
 namespace PosServer.Model
 {
     /// <summary>
-    /// Without DataMember attributes, DataContractSerializer writes none of these properties, so
-    /// this type carries no data on the wire.
+    /// Each property is marked with DataMember, so DataContractSerializer writes all of them
+    /// on the wire.
     /// </summary>
     [Serializable]
     [DataContract]
     public class base_GetOperidPwd
     {
+        [DataMember]
         public string shopid { set; get; }
+        [DataMember]
         public string operid { set; get; }
+        [DataMember]
         public string pwd { set; get; }
     }
 }
