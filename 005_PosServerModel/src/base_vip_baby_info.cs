@@ -18,6 +18,7 @@ namespace PosServer.Model {
             set { _card_id = value; }
             get { return _card_id; }
         }
+        [DataMember]
         public string baby_name {
             set { _baby_name = value; }
             get { return _baby_name; }
