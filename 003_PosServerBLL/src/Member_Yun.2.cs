@@ -343,6 +343,10 @@ namespace PosServer.BLL
                                     {
 
                                         GLog.WriteLog(req.ShopID, "充值时无法解析余额,shopid:" + req.ShopID + "cardid:" + req.Data.card_id);
+                                        response.Code = Codes.FAILED;
+                                        response.Message = "无法取得会员卡余额";
+                                        servTran.RollBack();
+                                        goto ReturnJson;
                                     }
 
                                 }
@@ -413,6 +417,10 @@ namespace PosServer.BLL
                                     {
                                          
                                         GLog.WriteLog(req.ShopID, "充值时无法解析余额,shopid:" + req.ShopID + "cardid:" + req.Data.card_id);
+                                        response.Code = Codes.FAILED;
+                                        response.Message = "无法取得会员卡余额";
+                                        servTran.RollBack();
+                                        goto ReturnJson;
                                     }
 
                                 }

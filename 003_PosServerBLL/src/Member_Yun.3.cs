@@ -274,6 +274,10 @@ namespace PosServer.BLL {
                                             }
                                             catch {
                                                 GLog.WriteLog(req.ShopID, "充值时无法解析余额,shopid:" + req.ShopID + "cardid:" + req.Data.card_id);
+                                                response.Code = Codes.FAILED;
+                                                response.Message = "无法取得会员卡余额";
+                                                dbTran.RollBack();
+                                                return SerializeResponse(response);
                                             }
                                         }
                                         else {
@@ -325,6 +329,10 @@ namespace PosServer.BLL {
                                             }
                                             catch {
                                                 GLog.WriteLog(req.ShopID, "充值时无法解析余额,shopid:" + req.ShopID + "cardid:" + req.Data.card_id);
+                                                response.Code = Codes.FAILED;
+                                                response.Message = "无法取得会员卡余额";
+                                                dbTran.RollBack();
+                                                return SerializeResponse(response);
                                             }
                                         }
                                         else {
