@@ -521,9 +521,9 @@ namespace PosServer.BLL
                         return System.Text.Encoding.UTF8.GetString(failMs.ToArray(), 0, (int)failMs.Length);
                     }
                 }
-                // The balance comes from residual_amt for issabmyv7. Other product types decrypt
-                // the balance column through MemAmountDecrypt, which also receives the product
-                // type and connection string.
+                // The balance is decrypted with the 2019 routine for issabmyv7. Other product types
+                // decrypt it through MemAmountDecrypt, which also receives the product type and
+                // connection string.
                 var dtBalance = pr_wxsf_member_balance_query(conStr, req.Data.card_id);
                 if ((dtBalance != null) && (dtBalance.Rows.Count > 0))
                 {
@@ -531,7 +531,7 @@ namespace PosServer.BLL
                     string datasource = BLL.GetDataSource(config.Rows[0]["db_ip"].ToString(), config.Rows[0]["db_inst"].ToString(), config.Rows[0]["db_port"].ToString());
                     if (config!=null&& config.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7")
                     {
-                        rData.balance = SIString.TryDec(IssO2O.AmountDecrypt2019(datasource, config.Rows[0]["db_name"].ToString(), dtBalance.Rows[0]["residual_amt"].ToString()));
+                        rData.balance = SIString.TryDec(IssO2O.AmountDecrypt2019(datasource, config.Rows[0]["db_name"].ToString(), dtBalance.Rows[0]["balance"].ToString()));
                         // The decrypted balance is written to the shop log.
                         GLog.WriteLog(req.ShopID, "会员余额:" + rData.balance.ToString());
                     }

@@ -205,7 +205,7 @@ namespace PosServer.BLL
                             Decimal balance = 0;
                             if (dt_cfg != null && dt_cfg.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7")
                             {
-                                balance = IssO2O.AmountDecrypt2019(dataSource, dt_cfg.Rows[0]["db_name"].ToString(), dt_balance.Rows[0]["residual_amt"].ToString()).TryDec();
+                                balance = IssO2O.AmountDecrypt2019(dataSource, dt_cfg.Rows[0]["db_name"].ToString(), dt_balance.Rows[0]["balance"].ToString()).TryDec();
                             }
                             else
                             {
@@ -284,11 +284,9 @@ namespace PosServer.BLL
                     //交易记录写入中间表后，需要更新余额表，同时要写入云平台
                     if (dt1 == null || dt1.Rows.Count == 0)
                     {
-                        // The product type decides where the balance is stored and how it is
-                        // encrypted. sxposv8 uses the balance column with
-                        // MemAmountDecrypt/Encrypt, and issabmyv7 uses residual_amt with the 2019
-                        // routines. Any other type skips the balance step and goes straight to the
-                        // cloud post.
+                        // The product type decides how the balance is encrypted. sxposv8 uses
+                        // MemAmountDecrypt/Encrypt, and issabmyv7 uses the 2019 routines. Any other
+                        // type skips the balance step and goes straight to the cloud post.
                         if (evmetor_prod_type.ToLower()== "sxposv8")
                         {
                             if (req.Data.oper_type == "1")
@@ -381,8 +379,8 @@ namespace PosServer.BLL
 
                                 try
                                 {
-                                    strBalance = dt_balance.Rows[0]["residual_amt"].ToString();
-                                    de_Balance = IssO2O.AmountDecrypt2019(dataSource, dt_cfg.Rows[0]["db_name"].ToString(), dt_balance.Rows[0]["residual_amt"].ToString()).TryDec();
+                                    strBalance = dt_balance.Rows[0]["balance"].ToString();
+                                    de_Balance = IssO2O.AmountDecrypt2019(dataSource, dt_cfg.Rows[0]["db_name"].ToString(), dt_balance.Rows[0]["balance"].ToString()).TryDec();
                                 }
                                 catch (Exception ex)
                                 {
@@ -410,8 +408,8 @@ namespace PosServer.BLL
                                 {
                                     try
                                     {
-                                        strBalance = dt_balance.Rows[0]["residual_amt"].ToString();
-                                        de_Balance = IssO2O.AmountDecrypt2019(dataSource, dt_cfg.Rows[0]["db_name"].ToString(), dt_balance.Rows[0]["residual_amt"].ToString()).TryDec();
+                                        strBalance = dt_balance.Rows[0]["balance"].ToString();
+                                        de_Balance = IssO2O.AmountDecrypt2019(dataSource, dt_cfg.Rows[0]["db_name"].ToString(), dt_balance.Rows[0]["balance"].ToString()).TryDec();
                                     }
                                     catch
                                     {

@@ -166,7 +166,7 @@ namespace PosServer.BLL {
                                     decimal d;
                                     if (dt != null && dt.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7") {
                                         d = SIString.TryDec(IssO2O.AmountDecrypt2019(dataSource, dt.Rows[0]["db_name"].ToString(),
-                                            dtBal.Rows[0]["residual_amt"].ToString()));
+                                            dtBal.Rows[0]["balance"].ToString()));
                                     }
                                     else {
                                         d = SIString.TryDec(MemAmountDecrypt(dataSource, dt.Rows[0]["db_name"].ToString(),
@@ -298,9 +298,9 @@ namespace PosServer.BLL {
                                         }
 
                                         try {
-                                            strBalance = dtBal.Rows[0]["residual_amt"].ToString();
+                                            strBalance = dtBal.Rows[0]["balance"].ToString();
                                             dBalance = SIString.TryDec(IssO2O.AmountDecrypt2019(
-                                                dataSource, dt.Rows[0]["db_name"].ToString(), dtBal.Rows[0]["residual_amt"].ToString()));
+                                                dataSource, dt.Rows[0]["db_name"].ToString(), dtBal.Rows[0]["balance"].ToString()));
                                         }
                                         catch (Exception ex) {
                                             response.Code = Codes.FAILED;
@@ -323,9 +323,9 @@ namespace PosServer.BLL {
                                     else {
                                         if (dtBal != null && dtBal.Rows.Count > 0) {
                                             try {
-                                                strBalance = dtBal.Rows[0]["residual_amt"].ToString();
+                                                strBalance = dtBal.Rows[0]["balance"].ToString();
                                                 dBalance = SIString.TryDec(IssO2O.AmountDecrypt2019
-                                                    (dataSource, dt.Rows[0]["db_name"].ToString(), dtBal.Rows[0]["residual_amt"].ToString()));
+                                                    (dataSource, dt.Rows[0]["db_name"].ToString(), dtBal.Rows[0]["balance"].ToString()));
                                             }
                                             catch {
                                                 GLog.WriteLog(req.ShopID, "充值时无法解析余额,shopid:" + req.ShopID + "cardid:" + req.Data.card_id);

@@ -234,7 +234,7 @@ namespace PosServer.BLL
                             // exist above.
                             if (dt != null && dt.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7")
                             {
-                                issCommon.AddInParameter(cmd3, "@residual_amt", DbType.String, IssO2O.AmountDecrypt2019(source, dt.Rows[0]["db_name"].ToString(), pwd_balance.Rows[0]["residual_amt"].ToString()));
+                                issCommon.AddInParameter(cmd3, "@residual_amt", DbType.String, IssO2O.AmountDecrypt2019(source, dt.Rows[0]["db_name"].ToString(), pwd_balance.Rows[0]["balance"].ToString()));
                             }
                             var dtMemBalance = issCommon.ExecuteDataTable(cmd3, trans);
 
@@ -458,8 +458,8 @@ namespace PosServer.BLL
 
                                         try
                                         {
-                                            oldBalance = pwd_balance.Rows[0]["residual_amt"].ToString();
-                                            oldBalance_D = SIString.TryDec(IssO2O.AmountDecrypt2019(source, dt.Rows[0]["db_name"].ToString(), pwd_balance.Rows[0]["residual_amt"].ToString()));
+                                            oldBalance = pwd_balance.Rows[0]["balance"].ToString();
+                                            oldBalance_D = SIString.TryDec(IssO2O.AmountDecrypt2019(source, dt.Rows[0]["db_name"].ToString(), pwd_balance.Rows[0]["balance"].ToString()));
                                         }
                                         catch (Exception ex)
                                         {
@@ -511,8 +511,8 @@ namespace PosServer.BLL
 
                                             try
                                             {
-                                                oldBalance = pwd_balance.Rows[0]["residual_amt"].ToString();
-                                                oldBalance_D = SIString.TryDec(IssO2O.AmountDecrypt2019(source, dt.Rows[0]["db_name"].ToString(), pwd_balance.Rows[0]["residual_amt"].ToString()));
+                                                oldBalance = pwd_balance.Rows[0]["balance"].ToString();
+                                                oldBalance_D = SIString.TryDec(IssO2O.AmountDecrypt2019(source, dt.Rows[0]["db_name"].ToString(), pwd_balance.Rows[0]["balance"].ToString()));
                                             }
                                             catch
                                             {

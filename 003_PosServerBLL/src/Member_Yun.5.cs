@@ -272,11 +272,11 @@ namespace PosServer.BLL
                     // decryption from db_ip, db_inst and db_port.
                     var det2 = ConfigBll.SelectCfg(req.ShopID);
                     string dataSource = BLL.GetDataSource(det2.Rows[0]["db_ip"].ToString(), det2.Rows[0]["db_inst"].ToString(), det2.Rows[0]["db_port"].ToString());
-                    // issabmyv7 stores its balance in residual_amt and uses the 2019 decrypt
-                    // routine. Other products read the balance column through MemAmountDecrypt.
+                    // issabmyv7 uses the 2019 decrypt routine. Other products read the balance
+                    // through MemAmountDecrypt.
                     if (det2 != null && det2.Rows[0]["evmetor_prod_type"].ToString() == "issabmyv7")
                     {
-                        data.balance = SIString.TryDec(IssO2O.AmountDecrypt2019(dataSource, det2.Rows[0]["db_name"].ToString(), dt.Rows[0]["residual_amt"].ToString()));
+                        data.balance = SIString.TryDec(IssO2O.AmountDecrypt2019(dataSource, det2.Rows[0]["db_name"].ToString(), dt.Rows[0]["balance"].ToString()));
                         GLog.WriteLog(req.ShopID, "会员余额:" + data.balance.ToString());
                     }
                     else
