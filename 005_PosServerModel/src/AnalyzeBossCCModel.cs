@@ -130,9 +130,11 @@ namespace PosServer.Model
         private DateTime _startTime = DateTime.MinValue;
         private DateTime _endTime = DateTime.MinValue;
 
+        [DataMember]
         public string Code { get; set; }
 
 
+        [DataMember]
         public string BranchCode { get; set; }
         public string StartTime
         {
@@ -145,11 +147,13 @@ namespace PosServer.Model
         }
 
 
+        [DataMember]
         public DateTime StartDate
         {
             get { return _startTime; }
             set { _startTime = value.Date; }
         }
+        [DataMember]
         public DateTime EndDate
         {
             get { return _endTime; }
@@ -159,11 +163,15 @@ namespace PosServer.Model
 
 
 
+        [DataMember]
         public int PageIndex { get; set; }
 
+        [DataMember]
         public int PageSize { get; set; }
+        [DataMember]
         public string OrderBy { get; set; }
 
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 
@@ -171,8 +179,10 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetVipConsDataResponse
     {
+        [DataMember]
         public long Total { get; set; }
 
+        [DataMember]
         public List<AnalyzeVipConsDetail> lstData { get; set; }
     }
 
@@ -210,7 +220,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetStockWorstDataRequest
     {
+        [DataMember]
         public string Code { get; set; }
+        [DataMember]
         public string BranchCode { get; set; }
 
         public string StartTime
@@ -228,6 +240,7 @@ namespace PosServer.Model
         /// DateTime.MinValue.
         /// </summary>
         private DateTime _startTime = DateTime.MinValue;
+        [DataMember]
         public DateTime StartDate
         {
             get { return _startTime; }
@@ -235,15 +248,20 @@ namespace PosServer.Model
         }
 
         private DateTime _endTime = DateTime.MinValue;
+        [DataMember]
         public DateTime EndDate
         {
             get { return _endTime; }
             set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); }
         }
 
+        [DataMember]
         public int PageIndex { get; set; }
+        [DataMember]
         public int PageSize { get; set; }
+        [DataMember]
         public string OrderBy { get; set; }
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 
@@ -251,7 +269,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetStockWorstDataResponse
     {
+        [DataMember]
         public long Total { get; set; }
+        [DataMember]
         public List<AnalyzeStockWorstConsDetail> lstData { get; set; }
     }
 
@@ -294,7 +314,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetStockSummaryDataRequest
     {
+        [DataMember]
         public string Code { get; set; }
+        [DataMember]
         public string BranchCode { get; set; }
 
         public string StartTime
@@ -308,6 +330,7 @@ namespace PosServer.Model
         }
 
         private DateTime _startTime = DateTime.MinValue;
+        [DataMember]
         public DateTime StartDate
         {
             get { return _startTime; }
@@ -315,15 +338,20 @@ namespace PosServer.Model
         }
 
         private DateTime _endTime = DateTime.MinValue;
+        [DataMember]
         public DateTime EndDate
         {
             get { return _endTime; }
             set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); }
         }
 
+        [DataMember]
         public int PageIndex { get; set; }
+        [DataMember]
         public int PageSize { get; set; }
+        [DataMember]
         public string OrderBy { get; set; }
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 
@@ -331,7 +359,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetStockSummaryDataResponse
     {
+        [DataMember]
         public long Total { get; set; }
+        [DataMember]
         public List<AnalyzeStockSummaryModel> lstData { get; set; }
     }
 
@@ -369,7 +399,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetStockBestDataRequest
     {
+        [DataMember]
         public string Code { get; set; }
+        [DataMember]
         public string BranchCode { get; set; }
 
         public string StartTime
@@ -383,6 +415,7 @@ namespace PosServer.Model
         }
 
         private DateTime _startTime = DateTime.MinValue;
+        [DataMember]
         public DateTime StartDate
         {
             get { return _startTime; }
@@ -390,15 +423,20 @@ namespace PosServer.Model
         }
 
         private DateTime _endTime = DateTime.MinValue;
+        [DataMember]
         public DateTime EndDate
         {
             get { return _endTime; }
             set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); }
         }
 
+        [DataMember]
         public int PageIndex { get; set; }
+        [DataMember]
         public int PageSize { get; set; }
+        [DataMember]
         public string OrderBy { get; set; }
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 
@@ -406,7 +444,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetStockBestDataResponse
     {
+        [DataMember]
         public long Total { get; set; }
+        [DataMember]
         public List<AnalyzeStockBestConsDetail> lstData { get; set; }
     }
 
@@ -447,7 +487,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetBalanceAnalyzeDataRequest
     {
+        [DataMember]
         public string Code { get; set; }
+        [DataMember]
         public string BranchCode { get; set; }
 
         public string StartTime
@@ -461,6 +503,7 @@ namespace PosServer.Model
         }
 
         private DateTime _startTime = DateTime.MinValue;
+        [DataMember]
         public DateTime StartDate
         {
             get { return _startTime; }
@@ -468,15 +511,20 @@ namespace PosServer.Model
         }
 
         private DateTime _endTime = DateTime.MinValue;
+        [DataMember]
         public DateTime EndDate
         {
             get { return _endTime; }
             set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); }
         }
 
+        [DataMember]
         public int PageIndex { get; set; }
+        [DataMember]
         public int PageSize { get; set; }
+        [DataMember]
         public string OrderBy { get; set; }
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 
@@ -484,7 +532,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetBalanceAnalyzeDataResponse
     {
+        [DataMember]
         public long Total { get; set; }
+        [DataMember]
         public List<AnalyzePurBalanceDetail> lstData { get; set; }
     }
 
@@ -520,7 +570,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetPurQueryDataRequest
     {
+        [DataMember]
         public string Code { get; set; }
+        [DataMember]
         public string BranchCode { get; set; }
 
         public string StartTime
@@ -534,6 +586,7 @@ namespace PosServer.Model
         }
 
         private DateTime _startTime = DateTime.MinValue;
+        [DataMember]
         public DateTime StartDate
         {
             get { return _startTime; }
@@ -541,15 +594,20 @@ namespace PosServer.Model
         }
 
         private DateTime _endTime = DateTime.MinValue;
+        [DataMember]
         public DateTime EndDate
         {
             get { return _endTime; }
             set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); }
         }
 
+        [DataMember]
         public int PageIndex { get; set; }
+        [DataMember]
         public int PageSize { get; set; }
+        [DataMember]
         public string OrderBy { get; set; }
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 
@@ -557,7 +615,9 @@ namespace PosServer.Model
     [DataContract]
     public class BossGetPurQueryDataResponse
     {
+        [DataMember]
         public long Total { get; set; }
+        [DataMember]
         public List<AnalyzePurQueryDetail> lstData { get; set; }
     }
     #endregion

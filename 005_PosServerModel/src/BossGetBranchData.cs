@@ -11,20 +11,26 @@ namespace PosServer.Model
         /// must use these exact spellings.
         /// </summary>
         private string _operType;
+        [DataMember]
         public string oper_type { get { return _operType; } set { _operType = value; } }
         private string _byType;
+        [DataMember]
         public string by_type{ get { return _byType; } set { _byType = value; }}
         /// <summary>
         /// Kept as plain strings. Unlike the date-range requests, nothing here trims them to day
         /// bounds or checks their format.
         /// </summary>
         private string _timeBegin;
+        [DataMember]
         public string time_begin { get { return _timeBegin; } set { _timeBegin = value; } }
         private string _timeEnd;
+        [DataMember]
         public string time_end { get { return _timeEnd; } set { _timeEnd = value; } }
         private string _itemNo;
+        [DataMember]
         public string item_no { get { return _itemNo; } set { _itemNo = value; } }
         private string _branchNo;
+        [DataMember]
         public string branch_no { get { return _branchNo; } set { _branchNo = value; } }
     }
     [System.Serializable]

@@ -13,6 +13,7 @@ namespace PosServer.Model
         /// <summary>
         /// 实结明细数据
         /// </summary>
+        [DataMember]
         public List<AnalyzeEmpModel> lstData { get; set; }
     }
 }

@@ -10,6 +10,7 @@ namespace PosServer.Model
         /// <summary>
         /// 用户
         /// </summary>
+        [DataMember]
         public string Code
         {
             get;
@@ -19,6 +20,7 @@ namespace PosServer.Model
         /// <summary>
         /// item对应门店
         /// </summary>
+        [DataMember]
         public string BranchCode
         {
             get;
@@ -53,6 +55,7 @@ namespace PosServer.Model
         /// <summary>
         /// 起始时间
         /// </summary>
+        [DataMember]
         public DateTime StartDate
         {
             get
@@ -70,6 +73,7 @@ namespace PosServer.Model
         /// <summary>
         /// 终止时间
         /// </summary>
+        [DataMember]
         public DateTime EndDate
         {
             get
@@ -87,21 +91,25 @@ namespace PosServer.Model
         /// <summary>
         ///  页数
         /// </summary>
+        [DataMember]
         public int PageIndex { get; set; }
 
         /// <summary>
         ///  每页大小
         /// </summary>
+        [DataMember]
         public int PageSize { get; set; }
 
         /// <summary>
         ///  排序方式
         /// </summary>
+        [DataMember]
         public string OrderBy { get; set; }
 
         /// <summary>
         /// 操作员ID
         /// </summary>
+        [DataMember]
         public string OperatorCode { get; set; }
     }
 

@@ -13,10 +13,12 @@ namespace PosServer.Model
         /// <summary>
         /// 总页数
         /// </summary>
+        [DataMember]
         public long Total { get; set; }
         /// <summary>
         /// 实结明细数据
         /// </summary>
+        [DataMember]
         public IList<AnalyzeItemDetail> lstData { get; set; }
     }
 }

@@ -12,6 +12,7 @@ namespace PosServer.Model
         /// <summary>
         /// Pcode
         /// </summary>
+        [DataMember]
         public string pCode { get; set; }
     }
 }

@@ -9,8 +9,10 @@ namespace PosServer.Model
     public class BossGetPsiDataRequest
     {
         private string _code;
+        [DataMember]
         public string Code { get { return _code; } set { _code = value; } }
         private string _branchCode;
+        [DataMember]
         public string BranchCode { get { return _branchCode; } set { _branchCode = value; } }
         private DateTime _startTime = DateTime.MinValue;
         private DateTime _endTime = DateTime.MinValue;
@@ -25,20 +27,26 @@ namespace PosServer.Model
         /// Only the date is kept, so any time of day set here becomes 00:00:00. The Kind of the
         /// value passed in is kept.
         /// </summary>
+        [DataMember]
         public DateTime StartDate { get { return _startTime; } set { _startTime = value.Date; } }
         /// <summary>
         /// Stored as 23:59:59 of the same day, so a range set through StartDate and EndDate covers
         /// whole days: setting 14:20 on both gives 00:00:00 to 23:59:59 of that day. The stored
         /// value always has Kind Unspecified.
         /// </summary>
+        [DataMember]
         public DateTime EndDate { get { return _endTime; } set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); } }
         private int _pageIndex;
+        [DataMember]
         public int PageIndex { get { return _pageIndex; } set { _pageIndex = value; } }
         private int _pageSize;
+        [DataMember]
         public int PageSize { get { return _pageSize; } set { _pageSize = value; } }
         private string _orderBy;
+        [DataMember]
         public string OrderBy { get { return _orderBy; } set { _orderBy = value; } }
         private string _operatorCode;
+        [DataMember]
         public string OperatorCode { get { return _operatorCode; } set { _operatorCode = value; } }
     }
 
@@ -51,6 +59,7 @@ namespace PosServer.Model
         /// </summary>
         private List<DescisionProductPsiModel> _lstData;
 
+        [DataMember]
         public List<DescisionProductPsiModel> lstData
         {
             get { return _lstData; }

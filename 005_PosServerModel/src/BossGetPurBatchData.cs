@@ -9,8 +9,10 @@ namespace PosServer.Model
     public class BossGetPurBatchDataRequest
     {
         private string _code;
+        [DataMember]
         public string Code { get { return _code; } set { _code = value; } }
         private string _branchCode;
+        [DataMember]
         public string BranchCode { get { return _branchCode; } set { _branchCode = value; } }
         private DateTime _startTime = DateTime.MinValue;
         private DateTime _endTime = DateTime.MinValue;
@@ -19,15 +21,21 @@ namespace PosServer.Model
         /// <summary>
         /// Truncated to 00:00:00, while EndDate is moved to 23:59:59 of its day.
         /// </summary>
+        [DataMember]
         public DateTime StartDate { get { return _startTime; } set { _startTime = value.Date; } }
+        [DataMember]
         public DateTime EndDate { get { return _endTime; } set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); } }
         private int _pageIndex;
+        [DataMember]
         public int PageIndex { get { return _pageIndex; } set { _pageIndex = value; } }
         private int _pageSize;
+        [DataMember]
         public int PageSize { get { return _pageSize; } set { _pageSize = value; } }
         private string _orderBy;
+        [DataMember]
         public string OrderBy { get { return _orderBy; } set { _orderBy = value; } }
         private string _operatorCode;
+        [DataMember]
         public string OperatorCode { get { return _operatorCode; } set { _operatorCode = value; } }
     }
 
@@ -45,11 +53,13 @@ namespace PosServer.Model
         /// <summary>
         /// Set independently of lstData; nothing here ties it to lstData.Count.
         /// </summary>
+        [DataMember]
         public long Total
         {
             get { return _total; }
             set { _total = value; }
         }
+        [DataMember]
         public List<DescisionPurGrossDetail> lstData
         {
             get { return _lstData; }

@@ -9,8 +9,10 @@ namespace PosServer.Model
     public class BossGetPurDataRequest
     {
         private string _code;
+        [DataMember]
         public string Code { get { return _code; } set { _code = value; } }
         private string _branchCode;
+        [DataMember]
         public string BranchCode { get { return _branchCode; } set { _branchCode = value; } }
         private DateTime _startTime = DateTime.MinValue;
         private DateTime _endTime = DateTime.MinValue;
@@ -22,19 +24,25 @@ namespace PosServer.Model
         /// <summary>
         /// Truncated to the date, so the range starts at 00:00:00 of that day.
         /// </summary>
+        [DataMember]
         public DateTime StartDate { get { return _startTime; } set { _startTime = value.Date; } }
         /// <summary>
         /// Moved to 23:59:59 of the given day with Kind Unspecified, so with StartDate on the same
         /// day the range spans that one full day.
         /// </summary>
+        [DataMember]
         public DateTime EndDate { get { return _endTime; } set { _endTime = new DateTime(value.Year, value.Month, value.Day, 23, 59, 59); } }
         private int _pageIndex;
+        [DataMember]
         public int PageIndex { get { return _pageIndex; } set { _pageIndex = value; } }
         private int _pageSize;
+        [DataMember]
         public int PageSize { get { return _pageSize; } set { _pageSize = value; } }
         private string _orderBy;
+        [DataMember]
         public string OrderBy { get { return _orderBy; } set { _orderBy = value; } }
         private string _operatorCode;
+        [DataMember]
         public string OperatorCode { get { return _operatorCode; } set { _operatorCode = value; } }
     }
 
@@ -48,11 +56,13 @@ namespace PosServer.Model
         /// <summary>
         /// Set independently of lstData; nothing here keeps it equal to lstData.Count.
         /// </summary>
+        [DataMember]
         public long Total
         {
             get { return _total; }
             set { _total = value; }
         }
+        [DataMember]
         public List<DescisionPurGrossDetail> lstData
         {
             get { return _lstData; }

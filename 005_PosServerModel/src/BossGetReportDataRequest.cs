@@ -29,6 +29,7 @@ namespace PosServer.Model
         /// <summary>
         /// 操作类型 0：销售统计；1：支付统计；2：毛利统计；3:销售排行
         /// </summary>
+        [DataMember]
         public string oper_type
         {
             get { return _oper_type; }
@@ -37,6 +38,7 @@ namespace PosServer.Model
         /// <summary>
         /// 按天按月按年查询
         /// </summary>
+        [DataMember]
         public string by_type
         {
             get { return _by_type; }
@@ -45,6 +47,7 @@ namespace PosServer.Model
         /// <summary>
         /// 统计时间起始-精确到天
         /// </summary>
+        [DataMember]
         public string time_begin
         {
             get { return _time_begin; }
@@ -53,6 +56,7 @@ namespace PosServer.Model
         /// <summary>
         /// 统计时间结束-精确到天
         /// </summary>
+        [DataMember]
         public string time_end
         {
             get { return _time_end; }
@@ -61,6 +65,7 @@ namespace PosServer.Model
         /// <summary>
         /// 统计指定货号
         /// </summary>
+        [DataMember]
         public string item_no
         {
             get { return _item_no; }
@@ -69,6 +74,7 @@ namespace PosServer.Model
         /// <summary>
         /// 统计指定门店，为空时统计总店
         /// </summary>
+        [DataMember]
         public string branch_no
         {
             get { return _branch_no; }

@@ -15,6 +15,7 @@ namespace PosServer.Model
     {
         private List<base_boss_report> _lstData;
 
+        [DataMember]
         public List<base_boss_report> lstData
         {
             get { return _lstData; }

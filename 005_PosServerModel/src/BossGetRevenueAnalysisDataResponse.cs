@@ -18,21 +18,25 @@ namespace PosServer.Model
         private	 List<decimal> _SeriesData3;
 
 
+        [DataMember]
         public List<string> SeriesData0
         {
             get { return _SeriesData0 ; }
             set { _SeriesData0 = value; }
         }
+        [DataMember]
         public List<decimal> SeriesData1
         {
             get { return _SeriesData1 ; }
             set { _SeriesData1 = value; }
         }
+        [DataMember]
         public List<decimal> SeriesData2
         {
             get { return _SeriesData2 ; }
             set { _SeriesData2 = value; }
         }
+        [DataMember]
         public List<decimal> SeriesData3
         {
             get { return _SeriesData3 ; }

@@ -14,6 +14,7 @@ namespace PosServer.Model
     {	
         private	 RatioAnalysisModel  _Data;
 
+        [DataMember]
         public RatioAnalysisModel Data
         {
             get { return _Data ; }

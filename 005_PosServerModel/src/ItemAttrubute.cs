@@ -22,18 +22,19 @@ namespace PosServer.Model
         public string optionName { set; get; }
     }
 
-    /// <summary>
-    /// This type has no DataMember attributes, so under DataContract none of its properties are
-    /// serialized.
-    /// </summary>
     [DataContract]
     [Serializable]
     public class ItemAttrubuteOther
     {
+        [DataMember]
         public string item_no { set; get; }
+        [DataMember]
         public string multiCode { set; get; }
+        [DataMember]
         public string multiName { set; get; }
+        [DataMember]
         public string optionCode { set; get; }
+        [DataMember]
         public string optionName { set; get; }
     }
 }
