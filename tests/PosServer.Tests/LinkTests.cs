@@ -85,6 +85,20 @@ namespace PosServer.Tests
         }
 
         [Fact]
+        public void Dispose_closes_the_link()
+        {
+            int port = LinkPort();
+            using (StandIn server = TestSupport.Start("CloudServer.exe", port.ToString()))
+            {
+                EVMETORBackwardClientSide client = new EVMETORBackwardClientSide();
+                Assert.True(client.Connect(IPAddress.Loopback, port));
+                Assert.NotNull(server.WaitFor(l => l.StartsWith("connected ")));
+                client.Dispose();
+                Assert.NotNull(server.WaitFor(l => l.StartsWith("closed "), 5000));
+            }
+        }
+
+        [Fact]
         public void Connect_refuses_ports_outside_1000_to_60000()
         {
             EVMETORBackwardClientSide client = new EVMETORBackwardClientSide();

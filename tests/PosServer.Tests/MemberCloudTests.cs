@@ -30,7 +30,8 @@ namespace PosServer.Tests
             int cloudPort = TestSupport.FreePort();
             File.WriteAllText(stateFile, JArray.FromObject(new[] { new {
                 merchantId = 1001, key = "0123456789abcdef", offset = "fedcba9876543210",
-                levels = new[] { new { levelNo = "wx", levelName = "微信会员", preferentialWay = 2, preferentialDiscount = 95, isDefault = true } },
+                levels = new[] { new { levelNo = "wx", levelName = "微信会员", preferentialWay = 2, preferentialDiscount = 95, isDefault = true },
+                                 new { levelNo = "gold", levelName = "金卡会员", preferentialWay = 2, preferentialDiscount = 90, isDefault = false } },
                 cards = new object[] {
                     new { cardNo = "V001", mobile = "13800000001", memberName = "张三", levelNo = "wx", openIds = new[] { "o-1" }, balance = 5000 },
                     new { cardNo = "V002", mobile = "13800000002", memberName = "李四", levelNo = "wx", openIds = new string[0], balance = 0 } } } }).ToString());
@@ -95,6 +96,14 @@ namespace PosServer.Tests
         }
 
         [Fact]
+        public void Bind_registers_a_new_member_at_the_level_it_asks_for()
+        {
+            JObject bind = Call("Bind", new { oper_type = "1", shopid = Shop, type_no = "gold", vip_name = "王五", request_data = Rsa("B2", "V003", "o-3", "13800000003", "", "0") });
+            Assert.True(1 == (int)bind["Code"], bind.ToString());
+            Assert.Equal("金卡会员", (string)bind["Data"]["type_name"]);
+        }
+
+        [Fact]
         public void Charge_top_up_then_spend_moves_the_balance_and_writes_the_shop_database()
         {
             JObject topUp = Charge("0", "T0001", "V001", "100.00", "o-1");
@@ -116,6 +125,44 @@ namespace PosServer.Tests
             Assert.True(1 == (int)again["Code"], again.ToString());
             Assert.Equal(60m, Balance("V001"));
             Assert.Equal(new[] { "T00050" }, OrderChecks());
+        }
+
+        [Fact]
+        public void A_charge_the_cloud_took_is_not_posted_again_after_the_shop_update_failed()
+        {
+            db.Scalar("create table pr_wxsf_member_charge_proc_mid (flow_no text)");
+            JObject first = Charge("0", "T0009", "V001", "10", "o-1");
+            Assert.Equal("云会员-微信储值卡充值更新微商店订单状态失败", (string)first["Message"]);
+            Assert.Equal(1, (int)Charge("0", "T0009", "V001", "10", "o-1")["Code"]);
+            Assert.Equal(60m, Balance("V001"));
+            Assert.Equal(new[] { "T00090" }, OrderChecks());
+        }
+
+        [Fact]
+        public void An_issabmyv7_shop_reads_the_card_balance_from_the_cloud()
+        {
+            TestSupport.AddShop("MC7", PosDb.Auth, db.Port, "issabmyv7");
+            ConfigBll.UpdateCfgAuthCode(new wxsfcfg { shop_user_id = "uMC7", shop_id = "MC7", active = "1", modn = "m", pub_key = Key.ToXmlString(true) });
+            try
+            {
+                JObject found = TestSupport.Call("Member_Yun", "GetIdByMobile", TestSupport.Request("MC7", PosDb.Auth, new { request_data = Rsa("1001", "13800000001") }));
+                Assert.True(1 == (int)found["Code"], found.ToString());
+                Assert.Equal(50m, (decimal)found["Data"]["lstData"][0]["mycard_balance"]);
+                JObject balance = TestSupport.Call("Member_Yun", "BalanceQuery", TestSupport.Request("MC7", PosDb.Auth, new { card_id = "V001" }));
+                Assert.Equal(50m, (decimal)balance["Data"]["balance"]);
+            }
+            finally
+            {
+                ConfigBll.DelCfg("MC7");
+            }
+        }
+
+        [Fact]
+        public void A_failed_command_leaves_the_connection_closed_for_the_next()
+        {
+            DbUtility dbUtility = new DbUtility(BLL.BLL.GetConStr(Shop, true, PosDb.Auth));
+            Assert.ThrowsAny<Exception>(() => dbUtility.ExecuteNonQuery(dbUtility.GetSqlStringCommond("insert into no_such_table values (1)")));
+            Assert.Equal(0L, Convert.ToInt64(dbUtility.ExecuteScalar(dbUtility.GetSqlStringCommond("select count(1) from wsd_orderno_check"))));
         }
 
         [Fact]
@@ -176,6 +223,15 @@ namespace PosServer.Tests
             Assert.Equal(2, (int)detail["Data"]["total_count"]);
             Assert.Equal(new[] { "P2", "P1" }, detail["Data"]["lstData"].Select(r => (string)r["flow_no"]));
             Assert.Equal(new[] { 10m, 25m }, detail["Data"]["lstData"].Select(r => (decimal)r["acc_num"]));
+        }
+
+        [Fact]
+        public void PointDetail_answers_FAILED_when_the_cloud_member_service_is_down()
+        {
+            cloud.Dispose();
+            JObject detail = Call("PointDetail", new { card_id = "V001" });
+            Assert.Equal(0, (int)detail["Code"]);
+            Assert.Equal("云会员地址连接不上，请稍后重试！", (string)detail["Message"]);
         }
 
         [Fact]
