@@ -1,4 +1,4 @@
-// Stand-in for the cloud member service that Member_Yun calls over HTTP (Member_Yun.13.cs AuthenticationAES/Post).
+// Stand-in for the cloud member service that Member_Yun calls over HTTP (Member_Yun.CloudService.cs AuthenticationAES/Post).
 // MemberCloud.exe <port> <state.json>: an HTTP server on http://127.0.0.1:<port>/ that takes {"merchantId":..,"data":"<base64>"},
 // decrypts data with AES-CBC-PKCS7 (key and IV: UTF-8 of the merchant's key and offset in the state file), reads paramData
 // and answers {"returnCode":1000 (success) or 2000,"message":..,"dataInfo":..}, or total/records for the order queries.
