@@ -191,8 +191,7 @@ namespace PosServer.DAL
                 // must dispose the reader before this instance runs another command.
                 try
                 {
-                    DbDataReader dbDataReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                    return dbDataReader;
+                    return cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 }
                 catch
                 {
@@ -225,8 +224,7 @@ namespace PosServer.DAL
                 cmd.CommandTimeout = 10;
                 try
                 {
-                    int r = cmd.ExecuteNonQuery();
-                    return r;
+                    return cmd.ExecuteNonQuery();
                 }
                 finally
                 {
@@ -257,8 +255,7 @@ namespace PosServer.DAL
                 cmd.CommandTimeout = 10;
                 try
                 {
-                    object r = cmd.ExecuteScalar();
-                    return r;
+                    return cmd.ExecuteScalar();
                 }
                 finally
                 {
