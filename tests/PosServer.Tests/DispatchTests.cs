@@ -3,7 +3,7 @@ using Xunit;
 
 namespace PosServer.Tests
 {
-    /// <summary>Job 2: the service container hands a request to its handler; a failure answers FAILED.</summary>
+    /// <summary>The service container hands a request to its handler; a failure answers FAILED.</summary>
     public class DispatchTests
     {
         [Fact]

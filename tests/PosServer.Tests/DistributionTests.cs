@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PosServer.Tests
 {
-    /// <summary>Job 18 (distribution) against the SQL Server stand-in.</summary>
+    /// <summary>The distribution handlers against the SQL Server stand-in.</summary>
     public class DistributionTests
     {
         static JToken Call(PosDb db, string method, object data)

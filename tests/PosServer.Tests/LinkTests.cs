@@ -12,7 +12,7 @@ using Xunit;
 namespace PosServer.Tests
 {
     /// <summary>
-    /// Job 1: the program's link (Program.Link) against the CloudServer stand-in; the receive filter's frame
+    /// The program's link (Program.Link) against the CloudServer stand-in; the receive filter's frame
     /// cutting; Connect's port check; a ban.
     /// </summary>
     public class LinkTests

@@ -13,7 +13,7 @@ using Xunit;
 namespace PosServer.Tests
 {
     /// <summary>
-    /// Jobs 6 to 9 (member binding, stored value, points, password) against the cloud member service replacement
+    /// Member binding, stored value, points and password against the cloud member service replacement
     /// (stubs/MemberCloud) and the shop database stand-in (stubs/PosDbServer), with the merchant settings the start
     /// reads for each shop from t_sys_system (Program.InitShops -> Member_Yun.InitSystem).
     /// </summary>

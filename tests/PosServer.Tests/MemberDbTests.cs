@@ -6,7 +6,7 @@ using Xunit;
 
 namespace PosServer.Tests
 {
-    /// <summary>Jobs 10 to 17 (the member handlers that read the shop database) against the SQL Server stand-in.</summary>
+    /// <summary>The member handlers that read the shop database, against the SQL Server stand-in.</summary>
     public class MemberDbTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace PosServer.Tests
 {
-    /// <summary>Job 19: the settings store (ConfigBll over wxsfcfg.db) and the envelope and connection rules read from it.</summary>
+    /// <summary>The settings store (ConfigBll over wxsfcfg.db) and the envelope and connection rules read from it.</summary>
     public class SettingsStoreTests
     {
         public SettingsStoreTests()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace PosServer.Tests
 {
-    /// <summary>Jobs 3 and 5 against the SQL Server stand-in, and the rules of the shop database they rest on.</summary>
+    /// <summary>Shop activation, connection test, feature check, branch list and system parameter against the SQL Server stand-in, and the rules of the shop database they rest on.</summary>
     public class ShopDbTests
     {
         [Fact]
