@@ -37,7 +37,7 @@ namespace PosServer.BLL
             Response<MemberPointDetailResponse> rsp = new Response<MemberPointDetailResponse>();
 
             MemberPointDetailResponse data = new MemberPointDetailResponse();
-            bool failed = false;
+            rsp.Code = Codes.SUCCESS;
             try
             {
                 var req = request as Request<MemberPointDetailRequest>;
@@ -109,14 +109,14 @@ namespace PosServer.BLL
                 if (reScoredOrderQueryVO != null && reScoredOrderQueryVO.returnCode != 1000) // "code":1000 云 代表成功
                 {
                     GLog.WriteLog(MerchantId.ToString(), string.Format("云会员-查询会员积分失败:卡号{0},门店{1},{2}{3}", req.Data.card_id, BranchNo, reScoredOrderQueryVO.returnCode, reScoredOrderQueryVO.message));
-                    failed = true;
+                    rsp.Code = Codes.FAILED;
                     rsp.Message = reScoredOrderQueryVO.message;
                 }
                 if (reScoredOrderQueryVO == null)
                 {
                     reScoredOrderQueryVO = new ReScoredOrderQueryVO() { message = "云会员地址连接不上，请稍后重试！" };
                     GLog.WriteLog("云会员地址连接不上，请稍后重试！", null);
-                    failed = true;
+                    rsp.Code = Codes.FAILED;
                     rsp.Message = reScoredOrderQueryVO.message;
                 }
 
@@ -125,10 +125,9 @@ namespace PosServer.BLL
             {
                 // Exceptions are logged and reported as FAILED so that a JSON body is still returned.
                 GLog.WriteLog(MerchantId.ToString(), ex.Message);
-                failed = true;
+                rsp.Code = Codes.FAILED;
                 rsp.Message = ex.Message;
             }
-            rsp.Code = failed ? Codes.FAILED : Codes.SUCCESS;
             rsp.Data = data;
 
             // DataContractJsonSerializer writes rsp according to its data-contract attributes. The
@@ -355,7 +354,7 @@ namespace PosServer.BLL
 
             Response<MemberSaveDetailResponse> rsp = new Response<MemberSaveDetailResponse>();
             MemberSaveDetailResponse data = new MemberSaveDetailResponse();
-            bool failed = false;
+            rsp.Code = Codes.SUCCESS;
 
             try
             {
@@ -425,27 +424,25 @@ namespace PosServer.BLL
                 if (reFinanceOrderQueryVO != null && reFinanceOrderQueryVO.returnCode != 1000) // "code":1000 云 代表成功
                 {
                     GLog.WriteLog(string.Format("云会员-查询会员储值失败:卡号{0},门店{1},{2}{3}", req.Data.card_id, BranchNo, reFinanceOrderQueryVO.returnCode, reFinanceOrderQueryVO.message), null);
-                    failed = true;
+                    rsp.Code = Codes.FAILED;
                     rsp.Message = reFinanceOrderQueryVO.message;
                 }
                 if (reFinanceOrderQueryVO == null)
                 {
                     reFinanceOrderQueryVO = new ReFinanceOrderQueryVO() { message = "云会员地址连接不上，请稍后重试！" };
                     GLog.WriteLog("云会员地址连接不上，请稍后重试！", null);
-                    failed = true;
+                    rsp.Code = Codes.FAILED;
                     rsp.Message = reFinanceOrderQueryVO.message;
                 }
 
             }
             catch (Exception ex)
             {
-                // Exceptions are logged. The response below reports FAILED with the exception
-                // message.
+                // Exceptions are logged and answered as FAILED with the exception message.
                 GLog.WriteLog(MerchantId.ToString(), ex.Message);
-                failed = true;
+                rsp.Code = Codes.FAILED;
                 rsp.Message = ex.Message;
             }
-            rsp.Code = failed ? Codes.FAILED : Codes.SUCCESS;
             rsp.Data = data;
 
 
