@@ -117,6 +117,7 @@ namespace PosServer.BLL
             {
                 throw new Exception("no AuthCode");
             }
+            Member_Yun.UseShop(request.ShopID);
         }
 
         public static bool wxsf_testurl = false;

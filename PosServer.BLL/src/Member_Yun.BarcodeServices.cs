@@ -107,12 +107,11 @@ namespace PosServer.BLL
                 catch (Exception)
                 {
                     rep.Code = Codes.FAILED;
+                    failed = true;
                     if (t != null && t.DbConnection != null)
                     {
-                        // The message is set and the failed flag raised only while the transaction
-                        // still holds a connection.
+                        // The message is set only while the transaction still holds a connection.
                         rep.Message = "写评价失败";
-                        failed = true;
                     }
                 }
             }

@@ -651,6 +651,7 @@ namespace PosServer.BLL
             result = dbUtility.ExecuteScalar(sqlCommond);
             BranchNo = SIString.TryStr(result);
             #endregion
+            ShopParams[UserId] = Tuple.Create(MerchantId, MerchantKey, PrivateSecretOffset, YunVipUrl, BranchNo);
         }
 
         /// <summary>

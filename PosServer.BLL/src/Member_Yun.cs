@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -18,11 +19,32 @@ namespace PosServer.BLL
     public partial class Member_Yun
     {
         public static Object obj = new Object();
-        public static int MerchantId;
-        public static string MerchantKey;
-        public static string PrivateSecretOffset;
-        public static string YunVipUrl;
-        public static string BranchNo;
+        /// <summary>
+        /// 当前请求所属门店的会员云参数：每个线程各一份，由 BLL.GetReqData 按请求的 shopid 取出（见 UseShop）
+        /// </summary>
+        [ThreadStatic] public static int MerchantId;
+        [ThreadStatic] public static string MerchantKey;
+        [ThreadStatic] public static string PrivateSecretOffset;
+        [ThreadStatic] public static string YunVipUrl;
+        [ThreadStatic] public static string BranchNo;
+        /// <summary>
+        /// InitSystem 读到的各门店会员云参数，按 shopid 保存
+        /// </summary>
+        static readonly ConcurrentDictionary<string, Tuple<int, string, string, string, string>> ShopParams = new ConcurrentDictionary<string, Tuple<int, string, string, string, string>>();
+
+        /// <summary>
+        /// 取出此门店的会员云参数；没有读到的门店为 0 和空，不调用会员云
+        /// </summary>
+        public static void UseShop(string shopId)
+        {
+            Tuple<int, string, string, string, string> p;
+            if (!ShopParams.TryGetValue(shopId, out p)) p = Tuple.Create(0, (string)null, (string)null, (string)null, (string)null);
+            MerchantId = p.Item1;
+            MerchantKey = p.Item2;
+            PrivateSecretOffset = p.Item3;
+            YunVipUrl = p.Item4;
+            BranchNo = p.Item5;
+        }
         public string Bind<T>(T request)
         {
             #region 新会员绑定

@@ -34,7 +34,9 @@ namespace PosServer.Tests
                                  new { levelNo = "gold", levelName = "金卡会员", preferentialWay = 2, preferentialDiscount = 90, isDefault = false } },
                 cards = new object[] {
                     new { cardNo = "V001", mobile = "13800000001", memberName = "张三", levelNo = "wx", openIds = new[] { "o-1" }, balance = 5000 },
-                    new { cardNo = "V002", mobile = "13800000002", memberName = "李四", levelNo = "wx", openIds = new string[0], balance = 0 } } } }).ToString());
+                    new { cardNo = "V002", mobile = "13800000002", memberName = "李四", levelNo = "wx", openIds = new string[0], balance = 0 } } },
+                new { merchantId = 1002, key = "abcdef0123456789", offset = "9876543210fedcba", levels = new[] { new { levelNo = "wx", levelName = "微信会员", preferentialWay = 2, preferentialDiscount = 95, isDefault = true } },
+                cards = new object[] { new { cardNo = "W001", mobile = "13900000001", memberName = "赵六", levelNo = "wx", openIds = new string[0], balance = 700 } } } }).ToString());
             cloud = TestSupport.Start("MemberCloud.exe", cloudPort.ToString(), stateFile);
             db = new PosDb(Shop,
                 "create table t_sys_system (sys_var_id text, sys_var_value text)",
@@ -145,6 +147,7 @@ namespace PosServer.Tests
             ConfigBll.UpdateCfgAuthCode(new wxsfcfg { shop_user_id = "uMC7", shop_id = "MC7", active = "1", modn = "m", pub_key = Key.ToXmlString(true) });
             try
             {
+                Program.InitShops();
                 JObject found = TestSupport.Call("Member_Yun", "GetIdByMobile", TestSupport.Request("MC7", PosDb.Auth, new { request_data = Rsa("1001", "13800000001") }));
                 Assert.True(1 == (int)found["Code"], found.ToString());
                 Assert.Equal(50m, (decimal)found["Data"]["lstData"][0]["mycard_balance"]);
@@ -154,6 +157,19 @@ namespace PosServer.Tests
             finally
             {
                 ConfigBll.DelCfg("MC7");
+            }
+        }
+
+        [Fact]
+        public void Two_shops_each_call_the_cloud_with_their_own_merchant()
+        {
+            using (PosDb other = new PosDb("MC2", "create table t_sys_system (sys_var_id text, sys_var_value text)",
+                "insert into t_sys_system values ('merchantId','1002'), ('merchantKey_third','abcdef0123456789'), ('privateSecretOffset_third','9876543210fedcba'), ('g_branch_no','0002'), " +
+                "('VipUrl','" + (string)db.Scalar("select sys_var_value from t_sys_system where sys_var_id = 'VipUrl'") + "')"))
+            {
+                Program.InitShops();
+                Assert.Equal(50m, Balance("V001"));
+                Assert.Equal(7m, (decimal)other.Call("Member_Yun", "BalanceQuery", new { card_id = "W001" })["Data"]["balance"]);
             }
         }
 
